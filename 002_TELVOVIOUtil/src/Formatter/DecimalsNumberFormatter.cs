@@ -1,0 +1,40 @@
+using System;
+using System.Globalization;
+
+namespace TELVOVIO.Util.Formatter
+{
+    /// <summary>
+    /// Used as a provider in string.Format so double arguments get a fixed number of decimal
+    /// places.
+    /// </summary>
+    public class DecimalsNumberFormatter : ICustomFormatter, IFormatProvider
+    {
+        private readonly NumberFormatInfo _format;
+
+        public DecimalsNumberFormatter(int decimalPlaces)
+        {
+            _format = new NumberFormatInfo();
+            // NumberDecimalDigits applies only to "N" formatting; ToString(provider) with no
+            // format string uses general formatting.
+            _format.NumberDecimalDigits = decimalPlaces;
+        }
+
+        public string Format(string format, object arg, IFormatProvider formatProvider)
+        {
+            if (arg is double)
+                return ((double)arg).ToString(_format);
+
+            // Throws on a null arg; non-double values ignore the format string and use their own
+            // ToString.
+            return arg.ToString();
+        }
+
+        public object GetFormat(Type formatType)
+        {
+            if (formatType == typeof(ICustomFormatter))
+                return this;
+
+            return null;
+        }
+    }
+}

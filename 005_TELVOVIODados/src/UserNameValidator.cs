@@ -1,0 +1,18 @@
+using System;
+using System.IdentityModel.Selectors;
+using System.IdentityModel.Tokens;
+using TELVOVIO.Dados.App_GlobalResources;
+
+namespace TELVOVIO.Dados
+{
+    public class UserNameValidator : UserNamePasswordValidator
+    {
+        public override void Validate(string pUserName, string pPassword)
+        {
+            if (string.IsNullOrEmpty(pUserName) || string.IsNullOrEmpty(pPassword))
+            {
+                throw new ArgumentNullException(GlobalDados.ERRO_WCFAMBIENTE_CREDENCIAIS_INVALIDAS);
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+#if NovaFramework
+
+namespace TELVOVIO.Modulos.BLL
+{
+    public interface IBoExclusaoAuditoria : IBoExclusaoBase
+    {
+        string NomeTecnicoRotina { get; }
+        string DescricaoRotina { get; }
+
+    }
+}
+#endif

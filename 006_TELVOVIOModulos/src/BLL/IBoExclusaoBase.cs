@@ -1,0 +1,10 @@
+#if NovaFramework
+
+namespace TELVOVIO.Modulos.BLL
+{
+    public interface IBoExclusaoBase
+    {
+        void Excluir(object[] chave);
+    }
+}
+#endif
