@@ -89,7 +89,7 @@ namespace TELVOVIO.Modulos.DML
         {
             // A null or empty stored text falls back to the description of the Sobre enum, so
             // assigning an empty string brings that description back.
-            get { return String.IsNullOrEmpty(this.sobrestr) ? UtilModulos.RetornarDescricaoEnum(this.Sobre) : this.sobrestr; }
+            get { return String.IsNullOrEmpty(this.sobrestr) ? EnumUtil.RetornarEnumItemDescricaoFormatada(this.Sobre) : this.sobrestr; }
             set { this.sobrestr = value; }
         }
 

@@ -1,7 +1,5 @@
 using System;
-using System.Web.UI.WebControls;
 using System.Collections.Generic;
-using TELVOVIO.Classes.Rotinas;
 
 namespace TELVOVIO.Modulos.DML
 {

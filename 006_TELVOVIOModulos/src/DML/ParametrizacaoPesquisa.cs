@@ -1,6 +1,3 @@
-using System.Web.UI.WebControls;
-using TELVOVIO.Classes.Rotinas;
-
 namespace TELVOVIO.Modulos.DML
 {
     /// <summary>

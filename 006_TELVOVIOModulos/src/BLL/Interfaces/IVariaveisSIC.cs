@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 
-using TELVOVIO.RLUtilDoc;
-
 namespace TELVOVIO.Modulos.BLL.Interfaces
 {
     /// <summary>
