@@ -36,12 +36,13 @@ namespace TELVOVIO.Util
             }
         }
 		/// <summary>
-		/// Only zero and the all-ones number are rejected before the check-digit test.
+		/// The numbers of one repeated digit (00000000000 to 99999999999) pass the check-digit test
+		/// and are rejected before it.
 		/// </summary>
 		protected static List<long> obtemListaCpfsInvalidos() {
 			var l = new List<long>();
-			l.Add(0);
-			l.Add(11111111111);
+			for (long d = 0; d <= 9; d++)
+				l.Add(d * 11111111111);
 			return l;
 		}
 

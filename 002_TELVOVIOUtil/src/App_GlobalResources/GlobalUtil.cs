@@ -36,7 +36,7 @@ namespace TELVOVIO.Util.App_GlobalResources
                 if ((resourceMan == null))
                 {
                     // The resource name must match the embedded .resx manifest name, or every
-                    // property below returns null through GetString.
+                    // property below throws MissingManifestResourceException.
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("TELVOVIO.Util.App_GlobalResources.GlobalUtil", typeof(GlobalUtil).Assembly);
                     resourceMan = temp;
                 }

@@ -14,15 +14,14 @@ namespace TELVOVIO.Util.Formatter
         public DecimalsNumberFormatter(int decimalPlaces)
         {
             _format = new NumberFormatInfo();
-            // NumberDecimalDigits applies only to "N" formatting; ToString(provider) with no
-            // format string uses general formatting.
+            // NumberDecimalDigits is the precision "F" formatting uses when it names none.
             _format.NumberDecimalDigits = decimalPlaces;
         }
 
         public string Format(string format, object arg, IFormatProvider formatProvider)
         {
             if (arg is double)
-                return ((double)arg).ToString(_format);
+                return ((double)arg).ToString("F", _format);
 
             // Throws on a null arg; non-double values ignore the format string and use their own
             // ToString.

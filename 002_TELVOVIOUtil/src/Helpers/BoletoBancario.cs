@@ -1,4 +1,4 @@
-using static TELVOVIO.Util.Tipos.Caracter;
+using static TELVOVIO.Util.Caracter;
 
 namespace TELVOVIO.Util.Helpers
 {

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Security;
-using static TELVOVIO.Util.Tipos.Caracter;
+using static TELVOVIO.Util.Caracter;
 using JDUtil = TELVOVIO.Util.App_GlobalResources.GlobalUtil;
 
 namespace TELVOVIO.Util.Tipos
