@@ -38,7 +38,7 @@ namespace TELVOVIO.ZALRADORPadrao.DML
             // Any lookup failure, including a null or unknown code, falls back to NaoDefinido.
             try
             {
-                return pTipo.GetEnumValueFromDefaultValue<TipoPessoa>();
+                return StringExtensions.GetEnumValueFromDefaultValue<TipoPessoa>(pTipo);
             }
             catch
             {
@@ -117,11 +117,10 @@ namespace TELVOVIO.ZALRADORPadrao.DML
         /// <returns></returns>
         public static TipoEndereco ConverterTextoTipoEndereco(string pTipoEndereco)
         {
-            // These members carry no DefaultValue attribute, so the lookup is by whatever the
-            // helper compares against; failures fall back to Residencial.
+            // The text is the Description (see the overload above); failures fall back to Residencial.
             try
             {
-                return pTipoEndereco.GetEnumValueFromDefaultValue<TipoEndereco>();
+                return StringExtensions.GetEnumValueFromDescription<TipoEndereco>(pTipoEndereco);
 
             }
             catch
@@ -203,7 +202,7 @@ namespace TELVOVIO.ZALRADORPadrao.DML
         {
             try
             {
-                return pTipoTelefone.GetEnumValueFromDefaultValue<TipoTelefone>();
+                return StringExtensions.GetEnumValueFromDefaultValue<TipoTelefone>(pTipoTelefone);
             }
             catch
             {
@@ -279,7 +278,7 @@ namespace TELVOVIO.ZALRADORPadrao.DML
         {
             try
             {
-                return pTipoOperadora.GetEnumValueFromDefaultValue<TipoOperadora>();
+                return StringExtensions.GetEnumValueFromDescription<TipoOperadora>(pTipoOperadora);
             }
             catch
             {
@@ -479,7 +478,7 @@ namespace TELVOVIO.ZALRADORPadrao.DML
             // A null or unknown code falls back to Masculino, not NaoDefinido.
             try
             {
-                return pSexo.GetEnumValueFromDefaultValue<Sexo>();
+                return StringExtensions.GetEnumValueFromDefaultValue<Sexo>(pSexo);
             }
             catch
             {
@@ -612,7 +611,7 @@ namespace TELVOVIO.ZALRADORPadrao.DML
             // A null or unknown code falls back to Loja.
             try
             {
-                return pTipoBeneficiario.GetEnumValueFromDefaultValue<TipoBeneficiarioProposta>();
+                return StringExtensions.GetEnumValueFromDefaultValue<TipoBeneficiarioProposta>(pTipoBeneficiario);
             }
             catch
             {

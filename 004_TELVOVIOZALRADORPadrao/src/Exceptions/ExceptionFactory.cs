@@ -11,7 +11,7 @@ public static class ExceptionFactory
     /// <param name="mensagem">A mensagem da exception.</param>
     /// <param name="args">Argumentos para a formatação da mensagem.</param>
     /// <returns>Nova instância da exception do tipo <seealso cref="T"/>.</returns>
-    public static T Create<T>(string mensagem, params object[] args) where T : BaseIxterenException =>
+    public static T Create<T>(string mensagem, params object[] args) where T : BaseBksException =>
         (T) Activator.CreateInstance(typeof(T), mensagem, args);
 
     /// <summary>
@@ -20,7 +20,7 @@ public static class ExceptionFactory
     /// <typeparam name="T">O tipo da exception a ser lançada.</typeparam>
     /// <param name="exception">A exception a ser lançada.</param>
     /// <exception cref="T">Exception a ser lançada.</exception>
-    public static void Throw<T>(this T exception) where T : BaseIxterenException => throw exception;
+    public static void Throw<T>(this T exception) where T : BaseBksException => throw exception;
 
     /// <summary>
     /// Cria e lança uma nova exception do tipo <typeparamref name="T"/>.
@@ -29,7 +29,7 @@ public static class ExceptionFactory
     /// <param name="mensagem">A mensagem da exception.</param>
     /// <param name="args">Argumentos para a formatação da mensagem.</param>
     /// <exception cref="T">Exception a ser lançada.</exception>
-    public static void ThrowWithMessage<T>(string mensagem, params object[] args) where T : BaseIxterenException, new() =>
+    public static void ThrowWithMessage<T>(string mensagem, params object[] args) where T : BaseBksException, new() =>
         throw Create<T>(mensagem, args);
 
     /// <summary>
@@ -41,7 +41,7 @@ public static class ExceptionFactory
     /// <param name="args">Argumentos para a formatação da mensagem.</param>
     /// <exception cref="T">Exception a ser lançada.</exception>
     public static void ThrowIfNull<T>(this object obj, string mensagem, params object[] args)
-        where T : BaseIxterenException, new()
+        where T : BaseBksException, new()
     {
         // Only a null reference throws; empty strings and default values pass.
         if (obj == null)

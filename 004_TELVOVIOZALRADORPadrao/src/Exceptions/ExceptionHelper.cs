@@ -121,7 +121,7 @@ namespace TELVOVIO.ZALRADORPadrao.Exceptions
             IMensagemUsuario mensagemUsuario;
             string mensagem = ex.GetInnermostExceptionMessage(out List<Exception> exceptions);
             var dethails = new StringBuilder();
-            if (ex is BaseIxterenException ixterenException)
+            if (ex is BaseBksException ixterenException)
             {
                 // A formatted partner message, when present, replaces the innermost message.
                 if (!String.IsNullOrEmpty(ixterenException.MensagemFormatadaErroApi))
@@ -187,11 +187,11 @@ namespace TELVOVIO.ZALRADORPadrao.Exceptions
                 case InternalServerErrorException:
                     mensagemUsuario = new MensagemUsuario("Erro interno", Severity.Error);
                     break;
-                // Only an aggregate whose first inner exception is a BaseIxterenException is
+                // Only an aggregate whose first inner exception is a BaseBksException is
                 // unwrapped; that call builds and logs its own message, and the details gathered
                 // here are discarded.
                 case AggregateException aggregateException
-                    when aggregateException.InnerException is BaseIxterenException baseException:
+                    when aggregateException.InnerException is BaseBksException baseException:
                     return baseException.GetMensagemUsuario();
                 default:
                     mensagemUsuario = new MensagemUsuario("Erro não tratado", Severity.Error);

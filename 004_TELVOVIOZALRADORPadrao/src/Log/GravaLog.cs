@@ -70,6 +70,8 @@ namespace TELVOVIO.ZALRADORPadrao.Log
             foreach (LoggingRule rule in currentConfig.LoggingRules)
             {
                 _logger.Debug("Adicionado filtro ApiLog a regra {RuleName}", rule.RuleName);
+                // NLog 4.7 logs events no filter decides on (Neutral); the file rules must ignore them.
+                rule.DefaultFilterResult = FilterResult.Ignore;
                 rule.Filters.Add(new ConditionBasedFilter
                 {
                     Condition = "equals('${event-properties:item=IsApiLog}', 'false')",
@@ -104,7 +106,7 @@ namespace TELVOVIO.ZALRADORPadrao.Log
             // "true" filter below.
             LoggingRule dbRule = new LoggingRule("*", NLog.LogLevel.Trace, dbLogTarget)
             {
-                FilterDefaultAction = FilterResult.Ignore
+                DefaultFilterResult = FilterResult.Ignore
             };
 
             dbRule.Filters.Add(new ConditionBasedFilter
@@ -182,10 +184,11 @@ namespace TELVOVIO.ZALRADORPadrao.Log
                     loggerName,
                     endpoint ?? "Nao informado");
 
-                // Type.GetType searches only the calling assembly and the core library; a null
-                // result makes ImplementsIApiLog throw. That exception, like any other failure
-                // here, is caught below.
-                if (endpoint is null || !ImplementsIApiLog(Type.GetType(callingMethodName)))
+                // The caller's type is looked up in every loaded assembly; a null result makes
+                // ImplementsIApiLog throw. That exception, like any other failure here, is caught
+                // below.
+                if (endpoint is null || !ImplementsIApiLog(AppDomain.CurrentDomain.GetAssemblies()
+                        .Select(a => a.GetType(callingMethodName)).FirstOrDefault(t => t != null)))
                 {
                     _logger.Trace(
                         "Nenhum endpoint definido ou classe nao implementa interface IApiLog, gravando target arquivo");

@@ -25,7 +25,7 @@ namespace TELVOVIO.ZALRADORPadrao.Modelos
         /// StackTrace are not carried over.
         /// </summary>
         public static BaseBksException ToBksException(this OutputErrorApi errorApi)
-            => ExceptionFactory.Create<BaseBksException>(errorApi.Mensagem)
+            => ExceptionFactory.Create<BaseBksException>("{0}", errorApi.Mensagem)
             .AddApiParceiro(errorApi.ApiParceiro)
             .AddFase(errorApi.Fase)
             .AddRespostaParceiro(errorApi.StatusCodeParceiro, errorApi.RespostaParceiro)

@@ -10,7 +10,7 @@ namespace TELVOVIO.ZALRADORPadrao.Modelos
         public bool Sucesso { get; set; }
         public string MensagemErro { get; set; }
         public List<string> DetalhesErro { get; set; }
-        public Tipos.TipoAcaoProcessoEsteira TipoAcaoProcessoEsteira { get; set; }
+        public DML.Tipos.TipoAcaoProcessoEsteira TipoAcaoProcessoEsteira { get; set; }
 
         /// <summary>
         /// Parameterless constructor, needed for serializers; leaves Sucesso false and the action
@@ -25,17 +25,13 @@ namespace TELVOVIO.ZALRADORPadrao.Modelos
         {
             this.MensagemErro = mensagemErro;
             this.DetalhesErro = new List<string>(detalhesErro);
-            this.TipoAcaoProcessoEsteira = Tipos.TipoAcaoProcessoEsteira.PararEsteira;
+            this.TipoAcaoProcessoEsteira = DML.Tipos.TipoAcaoProcessoEsteira.PararEsteira;
         }
 
         public static OutputProcessaEsteira SeguirEsteira
-            => new OutputProcessaEsteira { Sucesso = true, TipoAcaoProcessoEsteira = Tipos.TipoAcaoProcessoEsteira.SeguirEsteira };
+            => new OutputProcessaEsteira { Sucesso = true, TipoAcaoProcessoEsteira = DML.Tipos.TipoAcaoProcessoEsteira.SeguirEsteira };
 
-        /// <summary>
-        /// Unlike the constructor, this leaves the action at its default, FinalizarEsteira, not
-        /// PararEsteira.
-        /// </summary>
         public static OutputProcessaEsteira PararEsteira(string mensagemErro, params string[] detalhesErro)
-            => new OutputProcessaEsteira { Sucesso = false, MensagemErro = mensagemErro, DetalhesErro = new List<string>(detalhesErro) };
+            => new OutputProcessaEsteira { Sucesso = false, MensagemErro = mensagemErro, DetalhesErro = new List<string>(detalhesErro), TipoAcaoProcessoEsteira = DML.Tipos.TipoAcaoProcessoEsteira.PararEsteira };
     }
 }

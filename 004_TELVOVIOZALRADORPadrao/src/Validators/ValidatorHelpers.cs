@@ -10,10 +10,9 @@ namespace TELVOVIO.ZALRADORPadrao.Validators
 
         public static IRuleBuilderOptions<T, TProperty> IsRequired<T, TProperty>(this IRuleBuilder<T, TProperty> ruleBuilder)
         {
-            // NotEmpty rejects null, empty or whitespace strings and default values such as 0. The
-            // message names the model type T, not the property.
+            // NotEmpty rejects null, empty or whitespace strings and default values such as 0.
             return ruleBuilder.NotEmpty()
-                .WithMessage(x => $"O campo '{typeof(T).Name}' é de preenchimento obrigatório.");
+                .WithMessage("O campo '{PropertyName}' é de preenchimento obrigatório.");
         }
         
         public static IRuleBuilderOptions<T, TProperty> MustNotBeNull<T, TProperty>(this IRuleBuilder<T, TProperty> ruleBuilder) where TProperty : class
