@@ -1,24 +1,26 @@
-using BKS.Dados;
-using BKS.Util;
+using TELVOVIO.Dados;
+using TELVOVIO.Util;
 using System;
 using System.IO;
 using System.Net.NetworkInformation;
 
 namespace TELVOVIO.SQL
 {
+    using Util = TELVOVIO.Util.Util;
+
     public class CriarProc
     {
         public CriarProc(string pDiretorioBase = "")
         {
-            BKS.Dados.CriarProc.CarregarConfiguracao(pDiretorioBase);
+            TELVOVIO.Dados.CriarProc.CarregarConfiguracao(pDiretorioBase);
         }
         public CriarProc(string pSigla, string pAlias, string pDiretorioBase = "")
         {
-            BKS.Dados.CriarProc.CarregarConfiguracao(pSigla, pAlias, pDiretorioBase);
+            TELVOVIO.Dados.CriarProc.CarregarConfiguracao(pSigla, pAlias, pDiretorioBase);
         }
         public void AlimentarTodosOsScripts(string pDiretorioBase = "")
         {
-            BKS.Dados.CriarProc.AlimentarTodosOsScripts(pDiretorioBase);
+            TELVOVIO.Dados.CriarProc.AlimentarTodosOsScripts(pDiretorioBase);
         }
         public int CriarProcs(bool pValidarContraChave = false, string pDiretorioBase = "", string pUDLs = "")
         {
@@ -28,29 +30,29 @@ namespace TELVOVIO.SQL
             {
                 if (ValidarDominio() || ValidarContraSenha())
                 {
-                    i = BKS.Dados.CriarProc.CriarProcs(false, pDiretorioBase, pUDLs);
+                    i = TELVOVIO.Dados.CriarProc.CriarProcs(false, pDiretorioBase, pUDLs);
                 }
             }
             else
             {
-                i = BKS.Dados.CriarProc.CriarProcs(false, pDiretorioBase, pUDLs);
+                i = TELVOVIO.Dados.CriarProc.CriarProcs(false, pDiretorioBase, pUDLs);
             }
            
             return i;
         }
         public int CriarProcs(string pSigla, string pDiretorioBase = "", string pUDLs = "")
         {
-            return BKS.Dados.CriarProc.CriarProcs(pSigla, pDiretorioBase, pUDLs);
+            return TELVOVIO.Dados.CriarProc.CriarProcs(pSigla, pDiretorioBase, pUDLs);
         }
         public int CriarProcsNaoExistentesNaBase(string pDiretorioBase = "", string pUDLs = "")
         {
-            return BKS.Dados.CriarProc.CriarProcs(true, pDiretorioBase, pUDLs);
+            return TELVOVIO.Dados.CriarProc.CriarProcs(true, pDiretorioBase, pUDLs);
         }
         public void CriarXmlRegraDeAcesso(string pDiretorioBase = "")
         {
-            BKS.Dados.CriarProc.GerarRegraAcessoXML(pDiretorioBase);
+            TELVOVIO.Dados.CriarProc.GerarRegraAcessoXML(pDiretorioBase);
 
-            if (BKS.Dados.CriarProc.Docregras != null)
+            if (TELVOVIO.Dados.CriarProc.Docregras != null)
             {
                 if (string.IsNullOrWhiteSpace(pDiretorioBase))
                     pDiretorioBase = Arquivos.GetCorrenteDirectory();
@@ -59,7 +61,7 @@ namespace TELVOVIO.SQL
                 if (File.Exists(sPathRegras))
                     File.Delete(sPathRegras);
 
-                BKS.Dados.CriarProc.Docregras.Save(sPathRegras);              
+                TELVOVIO.Dados.CriarProc.Docregras.Save(sPathRegras);              
             }
         }
         private string GerarSenha(string Pa_String, Util.Tipo Pa_Tipo, Util.Versao Pa_Versao)
@@ -127,7 +129,7 @@ namespace TELVOVIO.SQL
         }
         public string PegaScriptPronto(string pDiretorioBase = "")
         {
-            return BKS.Dados.CriarProc.PegaScriptPronto(pDiretorioBase);
+            return TELVOVIO.Dados.CriarProc.PegaScriptPronto(pDiretorioBase);
         }
         public void SalvarProcs(string pDiretorioBase = "")
         {
@@ -146,7 +148,7 @@ namespace TELVOVIO.SQL
         }
         public void SalvarProcs(string pPath, bool pSomenteDiferenca, bool pArquivoUnico, string pDiretorioBase = "")
         {
-            BKS.Dados.CriarProc.SalvarProcs(pPath, pSomenteDiferenca, pArquivoUnico, pDiretorioBase);
+            TELVOVIO.Dados.CriarProc.SalvarProcs(pPath, pSomenteDiferenca, pArquivoUnico, pDiretorioBase);
         }
         public void SalvarProcsArquivoUnico(string pDiretorioBase = "")
         {

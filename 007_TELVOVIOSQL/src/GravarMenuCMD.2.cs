@@ -1,15 +1,14 @@
 using System.Reflection;
-using BKS.Dados;
-using BKS.Util;
-using BKS.Util.DML;
+using TELVOVIO.Dados;
+using TELVOVIO.Util;
+using TELVOVIO.Modulos.DML;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using BKS.Dados.CRUD;
 using System.Linq;
-using BKS.Padrao;
-using BKS.Padrao.DML;
+using TELVOVIO.ZALRADORPadrao;
+using TELVOVIO.ZALRADORPadrao.DML;
 
 
 namespace TELVOVIO.SQL
@@ -258,7 +257,7 @@ namespace TELVOVIO.SQL
         private static int IncluirRotinasSitemap(string pDiretorioBase, string pSistema, Rotinas pRotinas, XmlDocument xmlDoc)
         {
             var DLLAcesso = Path.Combine(string.IsNullOrEmpty(pDiretorioBase) ? Directory.GetCurrentDirectory() : pDiretorioBase, "BKS.Acesso.dll");
-            var namespaceName = "BKS.Acesso.";
+            var namespaceName = "TELVOVIO.ZALRADORAcesso.";
             var className = "BLL.BoRotinas";
             var methodName = "IncluirRotinasSiteMap";
             var tiposAcessoClassName = "DML.TiposAcesso";
@@ -364,7 +363,7 @@ namespace TELVOVIO.SQL
                 // process's working directory.
                 var dllAcessoPath = Path.Combine(pDiretorioBase, "BKS.Acesso.dll");
 
-                var namespaceName = "BKS.Acesso.";
+                var namespaceName = "TELVOVIO.ZALRADORAcesso.";
 
                 Assembly assembly = Assembly.LoadFile(dllAcessoPath);
 
@@ -440,7 +439,7 @@ namespace TELVOVIO.SQL
         private static int IncluirRotinasFuncionalidades(string pDiretorioBase, string pSistema, Rotinas pRotinas)
         {
             var DLLAcesso = Path.Combine(string.IsNullOrEmpty(pDiretorioBase) ? Directory.GetCurrentDirectory() : pDiretorioBase, "BKS.Acesso.dll");
-            var namespaceName = "BKS.Acesso.";
+            var namespaceName = "TELVOVIO.ZALRADORAcesso.";
             var className = "BLL.BoRotinas";
             var methodName = "IncluirRotinasFuncionalidades";
             var tiposAcessoClassName = "DML.TiposAcesso";
@@ -561,7 +560,7 @@ namespace TELVOVIO.SQL
             return string.Empty;
         }
 
-        static List<BKS.Util.DML.ParametrosRotina>? ProcurarListaParametrosRotina(string pSistema = "", string pDiretorioBase = "")
+        static List<TELVOVIO.Modulos.DML.ParametrosRotina>? ProcurarListaParametrosRotina(string pSistema = "", string pDiretorioBase = "")
         {
             try
             {
@@ -575,7 +574,7 @@ namespace TELVOVIO.SQL
                     return null;
 
                 //Cria as procedures de parametros de rota faltantes
-                BKS.Dados.CriarProc.AlimentarTodosOsScripts(pDiretorioBase);
+                TELVOVIO.Dados.CriarProc.AlimentarTodosOsScripts(pDiretorioBase);
 
                 // Loading from bytes keeps the file unlocked, but every call creates a new
                 // assembly instance.
@@ -608,7 +607,7 @@ namespace TELVOVIO.SQL
 
                 // This cast throws if the method returns any other type. The catch then logs the
                 // error and returns null.
-                return (List<BKS.Util.DML.ParametrosRotina>)parametrosRotinasList;                
+                return (List<TELVOVIO.Modulos.DML.ParametrosRotina>)parametrosRotinasList;                
             }
             catch (Exception ex)
             {
@@ -904,7 +903,7 @@ namespace TELVOVIO.SQL
             // level. Each value goes through Convert.ToString, so a null value becomes an empty
             // string.
             pRotinas.Add(
-                new BKS.Padrao.DML.Rotina
+                new TELVOVIO.ZALRADORPadrao.DML.Rotina
                 {
                     NomeSistema = Convert.ToString(pCampos[0]),
                     NomeRotina = Convert.ToString(pCampos[1]),

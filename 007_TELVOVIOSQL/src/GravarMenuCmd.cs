@@ -1,10 +1,10 @@
 using System.Reflection;
 using System.Xml;
 
-using BKS.Dados;
-using BKS.Padrao.DML;
-using BKS.Util;
-using BKS.Util.DML;
+using TELVOVIO.Dados;
+using TELVOVIO.ZALRADORPadrao.DML;
+using TELVOVIO.Util;
+using TELVOVIO.Modulos.DML;
 
 namespace TELVOVIO.SQL
 {
@@ -260,7 +260,7 @@ namespace TELVOVIO.SQL
         {
             string assemblyFullPath = Path.Combine(string.IsNullOrEmpty(pDiretorioBase) ? Directory.GetCurrentDirectory() : pDiretorioBase, $"BKS.Acesso.dll");
 
-            var namespaceClass = "BKS.Acesso.";
+            var namespaceClass = "TELVOVIO.ZALRADORAcesso.";
             var className = "BLL.BoRotinas";
             var methodName = "IncluirRotinasSiteMap";
             var tiposAcessoClassName = "DML.TiposAcesso";
@@ -359,7 +359,7 @@ namespace TELVOVIO.SQL
             try
             {
                 string assemblyFullPath = Path.Combine(pDiretorioBase, $"BKS.Acesso.dll");
-                var namespaceClass = "BKS.Acesso.";
+                var namespaceClass = "TELVOVIO.ZALRADORAcesso.";
 
                 // Load the assembly
                 var assembly = LoadAssemblyResolve(assemblyFullPath);
@@ -438,7 +438,7 @@ namespace TELVOVIO.SQL
         {
             string assemblyFullPath = Path.Combine(string.IsNullOrEmpty(pDiretorioBase) ? Directory.GetCurrentDirectory() : pDiretorioBase, $"BKS.Acesso.dll");
 
-            var namespaceClass = "BKS.Acesso.";
+            var namespaceClass = "TELVOVIO.ZALRADORAcesso.";
             var className = "BLL.BoRotinas";
             var methodName = "IncluirRotinasFuncionalidades";
             var tiposAcessoClassName = "DML.TiposAcesso";
@@ -574,7 +574,7 @@ namespace TELVOVIO.SQL
             {
                 // The scripts are fed before the plugin is loaded; this order is kept for the
                 // parameter lookup.
-                CriarProc.AlimentarTodosOsScripts(pDiretorioBase);
+                TELVOVIO.Dados.CriarProc.AlimentarTodosOsScripts(pDiretorioBase);
 
                 //Carrega a BLL.
                 var assembly = LoadAssemblySetCliente(pSistema, pDiretorioBase);

@@ -1,7 +1,6 @@
-using IXTEREN;
-using IXTEREN.Dados;
-using IXTEREN.Proc.Objetos;
-using IXTEREN.Util;
+using TELVOVIO;
+using TELVOVIO.Dados;
+using TELVOVIO.Util;
 using CommandLine;
 using NLog;
 using System.Diagnostics;
@@ -277,7 +276,7 @@ internal class Program
 
         // The SQL configuration is only applied when the file exists; otherwise the data layer
         // keeps its default configuration.
-        var arquivoConfigSql = CriarProc.ObterDireatorioConfigSqlUtil(pDiretorioBase);
+        var arquivoConfigSql = TELVOVIO.Dados.CriarProc.ObterDireatorioConfigSqlUtil(pDiretorioBase);
 
         Logger.Debug("Config SQL {0}", arquivoConfigSql);
 
@@ -289,7 +288,7 @@ internal class Program
             AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", arquivoConfigSql);
             AppDomain.CurrentDomain.SetData("JDSQL_BASE_PATH", pDiretorioBase);
 
-            IXTEREN.Dados.Ambiente.SetaArquivoConfig(arquivoConfigSql);
+            TELVOVIO.Dados.Ambiente.SetaArquivoConfig(arquivoConfigSql);
         }
     }
 

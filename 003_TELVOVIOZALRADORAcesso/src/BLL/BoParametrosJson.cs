@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using TELVOVIO.ZALRADORAcesso.DAL.Dispatchers.ParametrosRotina;
 using TELVOVIO.ZALRADORAcesso.DML.Interfaces;
-using TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
+using static TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

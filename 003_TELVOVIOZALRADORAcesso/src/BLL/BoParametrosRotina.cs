@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using TELVOVIO.ZALRADORAcesso.DAL.Dispatchers.ParametrosRotina;
 using TELVOVIO.ZALRADORAcesso.DML;
 using TELVOVIO.ZALRADORAcesso.DML.Interfaces;
-using TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
+using static TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
 using TELVOVIO.Modulos.DML;
 
 namespace TELVOVIO.ZALRADORAcesso.BLL;
@@ -72,7 +72,7 @@ public class BoParametrosRotina
         var dispatcher = new DispatcherParametrosRotina(_tipoAcessoProduto);
         foreach (var parametro in pParametros)
         {
-            dispatcher.AtualizarParametroRotina(pNomeRotina, parametro.Key, string.Empty);
+            dispatcher.AtualizarParametroRotina(pNomeRotina, parametro.Key, parametro.Value);
         }
     }
 

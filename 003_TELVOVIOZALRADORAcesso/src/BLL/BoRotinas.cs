@@ -3,7 +3,8 @@ using System.Linq;
 using System.Xml;
 using TELVOVIO.ZALRADORAcesso.DAL;
 using TELVOVIO.ZALRADORAcesso.DML;
-using TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
+using static TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
+using TELVOVIO.ZALRADORPadrao.DML;
 
 namespace TELVOVIO.ZALRADORAcesso.BLL
 {
@@ -222,7 +223,7 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
         [System.Obsolete("Método obsoleto. Este será descontinuado em atualizações futuras.")]
         private static void IncluiRegistroRotinas(Rotinas pRotina, object[] pCampos)
         {
-            pRotina.Add(new ()
+            pRotina.Add(new Rotina()
             {
                 NomeSistema = Convert.ToString(pCampos[0]),
                 NomeRotina = Convert.ToString(pCampos[1]),

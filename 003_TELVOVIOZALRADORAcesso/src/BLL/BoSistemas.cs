@@ -1,6 +1,6 @@
 using TELVOVIO.ZALRADORAcesso.DAL;
 using TELVOVIO.ZALRADORAcesso.DML;
-using TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
+using static TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
 
 namespace TELVOVIO.ZALRADORAcesso.BLL
 {

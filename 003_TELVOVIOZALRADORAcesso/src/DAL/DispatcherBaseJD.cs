@@ -2,7 +2,7 @@ namespace TELVOVIO.ZALRADORAcesso.DAL
 {
     using Dados;
     using DML;
-    using DML.TiposAcesso;
+    using static DML.TiposAcesso;
     using System;
 
     /// <summary>

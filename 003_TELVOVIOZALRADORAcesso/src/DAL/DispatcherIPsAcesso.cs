@@ -1,6 +1,5 @@
 using System;
 using TELVOVIO.ZALRADORAcesso.DML;
-using TELVOVIO.Util.Extenssoes.DML;
 
 namespace TELVOVIO.ZALRADORAcesso.DAL
 {

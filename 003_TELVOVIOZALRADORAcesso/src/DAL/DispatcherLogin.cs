@@ -1,7 +1,6 @@
 using System;
 using TELVOVIO.ZALRADORAcesso.DML;
 using static TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
-using TELVOVIO.Util.Extenssoes.DML;
 namespace TELVOVIO.ZALRADORAcesso.DAL
 {
     /// <summary>

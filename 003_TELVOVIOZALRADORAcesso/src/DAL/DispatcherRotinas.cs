@@ -3,8 +3,7 @@ using System.Data;
 using TELVOVIO.ZALRADORAcesso.DML;
 using static TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
 using TELVOVIO.Dados;
-using TELVOVIO.Dados.DAO.Helpers;
-using TELVOVIO.Dados.TabelaBanco;
+using TELVOVIO.ZALRADORPadrao.DML;
 using TELVOVIO.Modulos;
 using TELVOVIO.Util;
 

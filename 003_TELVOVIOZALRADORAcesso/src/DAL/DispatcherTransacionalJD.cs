@@ -1,7 +1,7 @@
 namespace TELVOVIO.ZALRADORAcesso.DAL
 {
     using TELVOVIO.Dados;
-    using DML.TiposAcesso;
+    using static DML.TiposAcesso;
 
     /// <summary>
     /// Classe que controla o uso da transação.

@@ -7,7 +7,7 @@ namespace TELVOVIO.ZALRADORAcesso.DAL.Dispatchers.ParametrosRotina
     using TELVOVIO.ZALRADORAcesso.DAL;
     using TELVOVIO.ZALRADORAcesso.DML;
     using TELVOVIO.ZALRADORAcesso.DML.Interfaces;
-    using TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
+    using static TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
     using TELVOVIO.Dados;
     /// <summary>
     /// Reads and writes the JSON parameters of a routine in the product's access database.

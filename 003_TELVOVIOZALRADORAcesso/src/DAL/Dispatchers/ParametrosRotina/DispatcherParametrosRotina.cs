@@ -6,7 +6,7 @@ namespace TELVOVIO.ZALRADORAcesso.DAL.Dispatchers.ParametrosRotina
     using TELVOVIO.ZALRADORAcesso.DAL;
     using TELVOVIO.ZALRADORAcesso.DML;
     using TELVOVIO.ZALRADORAcesso.DML.Interfaces;
-    using TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
+    using static TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
 
     /// <summary>
     /// Classe para manipular os dados no banco de acesso referente a tabela de parametros de rotina.

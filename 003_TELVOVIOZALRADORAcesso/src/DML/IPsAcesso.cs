@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace TELVOVIO.ZALRADORAcesso.DML
+{
+    public class IPsAcesso : List<IPAcesso>
+    {
+    }
+}

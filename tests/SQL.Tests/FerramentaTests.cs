@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using System.Linq;
+using TELVOVIO.Testes;
+using Xunit;
+
+namespace TELVOVIO.SQL.Tests
+{
+    /// <summary>
+    /// Cópia de stubs/sample com um MariaDB próprio (UDLs e MLIB_SECURITY.INI gravados na cópia).
+    /// </summary>
+    public sealed class Amostra : IDisposable
+    {
+        public readonly string Destino = Directory.CreateTempSubdirectory("sql-tests").FullName;
+        public readonly MariaDb Banco;
+
+        public Amostra()
+        {
+            Ferramenta.Copiar(Path.Combine(MariaDb.Raiz, "stubs", "sample"), Destino);
+            Banco = new MariaDb(Destino);
+        }
+
+        public string[] Udls => Directory.GetDirectories(Path.Combine(Destino, "Procs")).Select(Path.GetFileName).ToArray();
+
+        public string[] Scripts(string pUdl) =>
+            Directory.GetFiles(Path.Combine(Destino, "Procs", pUdl), "*.sql").Select(Path.GetFileNameWithoutExtension).OrderBy(n => n, StringComparer.Ordinal).ToArray();
+
+        public string[] Procedures(string pUdl) =>
+            Banco.Sql(pUdl, "SELECT ROUTINE_NAME FROM information_schema.ROUTINES WHERE ROUTINE_SCHEMA = DATABASE() ORDER BY 1")
+                .Split('\n', StringSplitOptions.RemoveEmptyEntries).OrderBy(n => n, StringComparer.Ordinal).ToArray();
+
+        public void RemoverTodas()
+        {
+            foreach (string udl in Udls)
+                foreach (string proc in Procedures(udl))
+                    Banco.Sql(udl, "DROP PROCEDURE " + proc);
+        }
+
+        public void Dispose()
+        {
+            Banco.Dispose();
+            Directory.Delete(Destino, true);
+        }
+    }
+
+    /// <summary>
+    /// O utilitário compilado, rodado com dotnet na pasta de destino.
+    /// </summary>
+    public static class Ferramenta
+    {
+        private static readonly string Dll = Path.Combine(MariaDb.Raiz, "007_TELVOVIOSQL", "bin",
+            new DirectoryInfo(AppContext.BaseDirectory.TrimEnd('/')).Parent.Name, "net10.0", "TELVOVIO.SQL.dll");
+
+        public static (int Codigo, string Saida) Rodar(string pArgumentos, string pDestino) =>
+            MariaDb.Executar("dotnet", Dll + " " + pArgumentos, null, pDestino);
+
+        /// <summary>
+        /// Menu sem opção num terminal (script cria o pseudo-terminal), respondido com a tecla.
+        /// </summary>
+        public static (int Codigo, string Saida) Menu(string pTecla, string pDestino) =>
+            MariaDb.Executar("script", "-qec \"dotnet " + Dll + " -P " + pDestino + "\" /dev/null", pTecla, pDestino);
+
+        public static void Copiar(string pOrigem, string pDestino) =>
+            Assert.Equal(0, MariaDb.Executar("cp", "-rL " + pOrigem + "/. " + pDestino).Codigo);
+    }
+
+    public class OpcoesTests
+    {
+        [Fact]
+        public void Ajuda_ListaAsOpcoes()
+        {
+            var r = Ferramenta.Rodar("--help", MariaDb.Raiz);
+
+            Assert.Equal(0, r.Codigo);
+            Assert.Contains("criarNaoExistente", r.Saida);
+        }
+
+        [Fact]
+        public void DiretorioInexistente_AvisaESai1()
+        {
+            var r = Ferramenta.Rodar("-C -P /tmp/pasta-que-nao-existe", MariaDb.Raiz);
+
+            Assert.Equal(1, r.Codigo);
+            Assert.Contains("Diretório /tmp/pasta-que-nao-existe não existe", r.Saida);
+        }
+    }
+
+    public class CriacaoTests : IClassFixture<Amostra>
+    {
+        private readonly Amostra amostra;
+
+        public CriacaoTests(Amostra pAmostra)
+        {
+            amostra = pAmostra;
+        }
+
+        [Fact]
+        public void Criar_CriaTodasAsProceduresChamaveis()
+        {
+            amostra.RemoverTodas();
+
+            var r = Ferramenta.Rodar("-C -P " + amostra.Destino, amostra.Destino);
+
+            Assert.Equal(0, r.Codigo);
+            foreach (string udl in amostra.Udls)
+                Assert.Equal(amostra.Scripts(udl), amostra.Procedures(udl));
+            Assert.Equal("350.00\tS", amostra.Banco.Sql("BPOCONSIG", "CALL FI_SP_VALIDAR_MARGEM(1000, 300, @m, @a); SELECT @m, @a"));
+        }
+
+        [Fact]
+        public void CriarNaoExistentes_CriaSoAQueFalta()
+        {
+            Ferramenta.Rodar("-C -P " + amostra.Destino, amostra.Destino);
+            amostra.Banco.Sql("BPOBACK", "DROP PROCEDURE FI_SP_LISTAR_VENCIMENTOS");
+
+            var r = Ferramenta.Rodar("-N -P " + amostra.Destino, amostra.Destino);
+
+            Assert.Equal(0, r.Codigo);
+            Assert.Single(r.Saida.Split('\n'), l => l.Contains(" criada na base"));
+            Assert.Contains("Procedure FI_SP_LISTAR_VENCIMENTOS criada na base BPOBACK", r.Saida);
+            Assert.Equal(amostra.Scripts("BPOBACK"), amostra.Procedures("BPOBACK"));
+        }
+
+        [Fact]
+        public void UmaUdl_SoTocaSuaBase()
+        {
+            amostra.RemoverTodas();
+
+            var r = Ferramenta.Rodar("-C -B BPOCONSIG -P " + amostra.Destino, amostra.Destino);
+
+            Assert.Equal(0, r.Codigo);
+            Assert.Equal(amostra.Scripts("BPOCONSIG"), amostra.Procedures("BPOCONSIG"));
+            Assert.Empty(amostra.Procedures("BPOBACK"));
+            Assert.Empty(amostra.Procedures("BPOACECONSIG"));
+        }
+
+        [Fact]
+        public void ScriptComErro_ERegistradoEContadoEOsDemaisCriados()
+        {
+            string copia = Directory.CreateTempSubdirectory("sql-tests-erro").FullName;
+            Ferramenta.Copiar(amostra.Destino, copia);
+            File.WriteAllText(Path.Combine(copia, "Procs", "BPOBACK", "FI_SP_COM_ERRO.sql"), "CREATE PROCEDURE FI_SP_COM_ERRO() BEGIN SELEC 1; END");
+            amostra.RemoverTodas();
+
+            var r = Ferramenta.Rodar("-C -B BPOBACK -P " + copia, copia);
+            Directory.Delete(copia, true);
+
+            Assert.Equal(1, r.Codigo);
+            Assert.Contains("Erro ao criar a procedure FI_SP_COM_ERRO na base BPOBACK", r.Saida);
+            Assert.Equal(amostra.Scripts("BPOBACK"), amostra.Procedures("BPOBACK"));
+        }
+
+        [Theory]
+        [InlineData("", false)]
+        [InlineData("-L Debug", true)]
+        public void NivelDeLog(string pOpcao, bool pMostraDebug)
+        {
+            var r = Ferramenta.Rodar("-N -B BPOBACK " + pOpcao + " -P " + amostra.Destino, amostra.Destino);
+
+            Assert.Equal(0, r.Codigo);
+            Assert.Equal(pMostraDebug, r.Saida.Contains(" DEBUG "));
+        }
+
+        [Theory]
+        [InlineData("C", "Aguarde... Criando recursos\r", 0)]
+        [InlineData("N", "Aguarde... Criando recursos não existentes", 0)]
+        [InlineData("S", "[S] Sair", 1)]
+        public void Menu_ExecutaATeclaEscolhida(string pTecla, string pTexto, int pCodigo)
+        {
+            var r = Ferramenta.Menu(pTecla, amostra.Destino);
+
+            Assert.Equal(pCodigo, r.Codigo);
+            Assert.Contains(pTexto, r.Saida);
+            Assert.Equal(pTecla != "S", r.Saida.Contains("Aguarde"));
+        }
+    }
+}
