@@ -5,7 +5,7 @@
 # Uso: stubs/mariadb/start.sh <pasta de destino> [porta]
 #   - cria uma base por pasta <destino>/Procs/<UDL>/ (o nome da base é o nome da UDL) e um
 #     usuário com senha gerada agora, com acesso a essas bases;
-#   - aplica 003_TELVOVIOZALRADORAcesso/sql/schema.sql à base de acesso BPOACECONSIG, se existir;
+#   - aplica 003_TELVOVIOZALRADORAcesso/sql/schema.sql às bases de acesso (BPOACE*), se existirem;
 #   - grava <destino>/<UDL>.UDL de cada base e <destino>/MLIB_SECURITY.INI (usuário e senha), onde
 #     a camada de dados os procura (pasta do SqlUtil.config);
 #   - escreve na saída MARIADB_DIR=, MARIADB_PORT=, MARIADB_SOCKET= (também em $MARIADB_DIR/env).
@@ -42,7 +42,7 @@ for PASTA in "$DESTINO"/Procs/*/; do
     [ -d "$PASTA" ] || continue
     UDL=$(basename "$PASTA")
     sql -e "CREATE DATABASE \`$UDL\` CHARACTER SET utf8mb4; GRANT ALL ON \`$UDL\`.* TO '$USUARIO'@'127.0.0.1';"
-    if [ "$UDL" = BPOACECONSIG ] && [ -f "$SCHEMA_ACESSO" ]; then
+    if [[ "$UDL" == BPOACE* ]] && [ -f "$SCHEMA_ACESSO" ]; then
         sql "$UDL" <"$SCHEMA_ACESSO"
     fi
     printf '[oledb]\n; Everything after this line is an OLE DB initstring\nPersist Security Info=False;Data Source=127.0.0.1;Port=%s;Initial Catalog=%s\n' \

@@ -8,13 +8,12 @@ namespace TELVOVIO.ZALRADORAcesso.Tests
 {
     /// <summary>
     /// Bases de acesso BPOACECONSIG e BPOACECARTAO num MariaDB próprio, com as tabelas de
-    /// sql/schema.sql e as procedures de sql/Procs criadas pelo CriarProc, como o -C do utilitário.
+    /// sql/schema.sql (aplicado por start.sh) e as procedures de sql/Procs criadas pelo CriarProc,
+    /// como o -C do utilitário.
     /// </summary>
-    public sealed class BaseAcesso : IDisposable
+    public sealed class BaseAcesso : DestinoComBanco
     {
         public static readonly string[] Bases = { "BPOACECONSIG", "BPOACECARTAO" };
-        public readonly string Destino = Directory.CreateTempSubdirectory("acesso-tests").FullName;
-        public readonly MariaDb Banco;
 
         public BaseAcesso()
         {
@@ -26,26 +25,13 @@ namespace TELVOVIO.ZALRADORAcesso.Tests
                     File.Copy(arquivo, Path.Combine(pasta, Path.GetFileName(arquivo)));
             }
             File.WriteAllText(Path.Combine(Destino, CriarProc.ARQUIVO_CONFIG), "<appSettings><add key=\"TipoBanco\" value=\"MySQL\" /></appSettings>");
-            Banco = new MariaDb(Destino);
-            try
+            Iniciar(() =>
             {
-                Banco.Sql("BPOACECARTAO", File.ReadAllText(Path.Combine(sql, "schema.sql")));
                 Ambiente.SetaArquivoConfig(Path.Combine(Destino, CriarProc.ARQUIVO_CONFIG));
                 int erros = CriarProc.CriarProcs(false, Destino, string.Empty);
                 if (erros != 0)
                     throw new InvalidOperationException(erros + " procedures não criadas");
-            }
-            catch
-            {
-                Dispose();
-                throw;
-            }
-        }
-
-        public void Dispose()
-        {
-            Banco.Dispose();
-            Directory.Delete(Destino, true);
+            });
         }
     }
 

@@ -11,38 +11,20 @@ namespace TELVOVIO.Dados.Tests
     /// Base BPOTESTE num MariaDB próprio; a camada de dados acha a UDL e MLIB_SECURITY.INI pela
     /// pasta do SqlUtil.config, como no utilitário.
     /// </summary>
-    public sealed class BaseTeste : IDisposable
+    public sealed class BaseTeste : DestinoComBanco
     {
-        public readonly string Destino = Directory.CreateTempSubdirectory("dados-tests").FullName;
-        public readonly MariaDb Banco;
-
         public BaseTeste()
         {
             Directory.CreateDirectory(Path.Combine(Destino, "Procs", "BPOTESTE"));
             File.WriteAllText(Path.Combine(Destino, CriarProc.ARQUIVO_CONFIG), "<appSettings><add key=\"TipoBanco\" value=\"MySQL\" /></appSettings>");
-            Banco = new MariaDb(Destino);
             Ambiente.SetaArquivoConfig(Path.Combine(Destino, CriarProc.ARQUIVO_CONFIG));
-            try
-            {
-                Banco.Sql("BPOTESTE", @"
+            Iniciar(() => Banco.Sql("BPOTESTE", @"
 CREATE TABLE CLIENTE (CLID INT AUTO_INCREMENT PRIMARY KEY, CLNOME VARCHAR(50));
 DELIMITER //
 CREATE PROCEDURE TESTE_SP_INCLUIR(IN pNOME VARCHAR(50), OUT pID INT)
 BEGIN INSERT INTO CLIENTE (CLNOME) VALUES (pNOME); SET pID = LAST_INSERT_ID(); END//
 CREATE PROCEDURE TESTE_SP_CONSULTAR(IN pNOME VARCHAR(50))
-BEGIN SELECT CLID, CLNOME FROM CLIENTE WHERE CLNOME = pNOME; END//");
-            }
-            catch
-            {
-                Dispose();
-                throw;
-            }
-        }
-
-        public void Dispose()
-        {
-            Banco.Dispose();
-            Directory.Delete(Destino, true);
+BEGIN SELECT CLID, CLNOME FROM CLIENTE WHERE CLNOME = pNOME; END//"));
         }
     }
 

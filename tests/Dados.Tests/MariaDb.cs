@@ -74,4 +74,37 @@ namespace TELVOVIO.Testes
             return d.FullName;
         }
     }
+
+    /// <summary>
+    /// Pasta de destino temporária com o seu MariaDB; ao fim, para o banco e apaga a pasta.
+    /// </summary>
+    public class DestinoComBanco : IDisposable
+    {
+        public readonly string Destino = Directory.CreateTempSubdirectory("telvovio-tests").FullName;
+        public MariaDb Banco { get; private set; }
+
+        /// <summary>
+        /// Inicia o MariaDB da pasta (já com Procs/&lt;UDL&gt; e SqlUtil.config) e roda pPreparar;
+        /// se algo falhar, para o banco e apaga a pasta.
+        /// </summary>
+        protected void Iniciar(Action pPreparar)
+        {
+            Banco = new MariaDb(Destino);
+            try
+            {
+                pPreparar();
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        public void Dispose()
+        {
+            Banco.Dispose();
+            Directory.Delete(Destino, true);
+        }
+    }
 }

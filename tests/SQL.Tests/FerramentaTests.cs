@@ -1,23 +1,23 @@
 using System;
 using System.IO;
 using System.Linq;
+using TELVOVIO.Dados;
 using TELVOVIO.Testes;
+using TELVOVIO.ZALRADORAcesso.BLL;
 using Xunit;
+using static TELVOVIO.ZALRADORAcesso.DML.TiposAcesso;
 
 namespace TELVOVIO.SQL.Tests
 {
     /// <summary>
     /// Cópia de stubs/sample com um MariaDB próprio (UDLs e MLIB_SECURITY.INI gravados na cópia).
     /// </summary>
-    public sealed class Amostra : IDisposable
+    public sealed class Amostra : DestinoComBanco
     {
-        public readonly string Destino = Directory.CreateTempSubdirectory("sql-tests").FullName;
-        public readonly MariaDb Banco;
-
         public Amostra()
         {
             Ferramenta.Copiar(Path.Combine(MariaDb.Raiz, "stubs", "sample"), Destino);
-            Banco = new MariaDb(Destino);
+            Iniciar(() => { });
         }
 
         public string[] Udls => Directory.GetDirectories(Path.Combine(Destino, "Procs")).Select(Path.GetFileName).ToArray();
@@ -34,12 +34,6 @@ namespace TELVOVIO.SQL.Tests
             foreach (string udl in Udls)
                 foreach (string proc in Procedures(udl))
                     Banco.Sql(udl, "DROP PROCEDURE " + proc);
-        }
-
-        public void Dispose()
-        {
-            Banco.Dispose();
-            Directory.Delete(Destino, true);
         }
     }
 
@@ -82,6 +76,39 @@ namespace TELVOVIO.SQL.Tests
 
             Assert.Equal(1, r.Codigo);
             Assert.Contains("Diretório /tmp/pasta-que-nao-existe não existe", r.Saida);
+        }
+
+        [Fact]
+        public void GravarRotinasAcesso_SemSitemap_AvisaESai1()
+        {
+            string pasta = Directory.CreateTempSubdirectory("sql-tests-sem-sitemap").FullName;
+
+            var r = Ferramenta.Rodar("-A -P " + pasta, pasta);
+            Directory.Delete(pasta, true);
+
+            Assert.Equal(1, r.Codigo);
+            Assert.Contains("Arquivo sitemap não encontrado", r.Saida);
+        }
+
+        /// <summary>
+        /// -I não usa o banco: o código de saída é o que GravaLog.ConfigureNLog da aplicação devolve
+        /// (0 com o NLog.config da aplicação, 1 sem ele).
+        /// </summary>
+        [Theory]
+        [InlineData(true, 0)]
+        [InlineData(false, 1)]
+        public void GravarRegrasLogApi_SaiComORetornoDaAplicacao(bool pComNLogConfig, int pCodigo)
+        {
+            string pasta = Directory.CreateTempSubdirectory("sql-tests-log").FullName;
+            Ferramenta.Copiar(Path.Combine(MariaDb.Raiz, "stubs", "sample"), pasta);
+            if (!pComNLogConfig)
+                File.Delete(Path.Combine(pasta, "NLog.config"));
+
+            var r = Ferramenta.Rodar("-I -P " + pasta, pasta);
+            Directory.Delete(pasta, true);
+
+            Assert.Equal(pCodigo, r.Codigo);
+            Assert.Contains("Aguarde... Cadastrando regras log API", r.Saida);
         }
     }
 
@@ -165,13 +192,78 @@ namespace TELVOVIO.SQL.Tests
         [InlineData("C", "Aguarde... Criando recursos\r", 0)]
         [InlineData("N", "Aguarde... Criando recursos não existentes", 0)]
         [InlineData("S", "[S] Sair", 1)]
+        [InlineData("A", "Aguarde... Cadastrando rotinas no acesso", 0)]
+        [InlineData("R", "Aguarde... Cadastrando parametros de rotinas no acesso", 0)]
         public void Menu_ExecutaATeclaEscolhida(string pTecla, string pTexto, int pCodigo)
         {
+            // A e R gravam no banco de acesso, cujas procedures outro teste pode ter removido
+            Ferramenta.Rodar("-N -B BPOACECONSIG -P " + amostra.Destino, amostra.Destino);
+
             var r = Ferramenta.Menu(pTecla, amostra.Destino);
 
             Assert.Equal(pCodigo, r.Codigo);
             Assert.Contains(pTexto, r.Saida);
             Assert.Equal(pTecla != "S", r.Saida.Contains("Aguarde"));
+        }
+    }
+
+    /// <summary>
+    /// -A e -R na cópia da amostra (stand-in WebAppBackOffice), com as procedures do acesso criadas pelo -N;
+    /// o que foi gravado é lido pelo próprio acesso (BKS.Acesso), na base do "Produto" da amostra.
+    /// </summary>
+    public class AcessoTests : IClassFixture<Amostra>
+    {
+        private static readonly TipoProduto Produto = ConverterTipoProduto(1);
+        private readonly Amostra amostra;
+
+        public AcessoTests(Amostra pAmostra)
+        {
+            amostra = pAmostra;
+            Ferramenta.Rodar("-N -B BPOACECONSIG -P " + amostra.Destino, amostra.Destino);
+            Ambiente.SetaArquivoConfig(Path.Combine(amostra.Destino, CriarProc.ARQUIVO_CONFIG));
+        }
+
+        [Fact]
+        public void GravarRotinasAcesso_GravaSitemapEFuncionalidades_UmaVezSo()
+        {
+            // Web.sitemap: "Bancos" (CADBANCO) a aplicação não oferece e "-" não vira rotina;
+            // depois as funcionalidades de RotinasFuncionalidades.xml.
+            string[] esperadas =
+            {
+                "BPOBACK||BackOffice|BackOffice|",
+                "BPOBACK||Cadastros|1_Cadastros do BackOffice|0",
+                "BPOBACK|CADCLIENTE|Clientes|Cadastro de clientes|00",
+                "BPOBACK||Tabelas|2_Tabelas|01",
+                "BPOBACK|CADTAXA|Taxas|Taxas|010",
+                "BPOBACK||Relatórios|3_Relatórios|1",
+                "BPOBACK|RELPRODUCAO|Produção|Relatório de produção|10",
+                "BPOBACK||Propostas|Propostas|A",
+                "BPOBACK|FNAPROVAR|Aprovar proposta|Permite aprovar propostas|AA",
+                "BPOBACK||Documentos|1_Documentos|AB",
+                "BPOBACK|FNEXPORTAR|Exportar|Exportar|ABA"
+            };
+
+            Assert.Equal(0, Ferramenta.Rodar("-A -P " + amostra.Destino, amostra.Destino).Codigo);
+            var r = Ferramenta.Rodar("-A -P " + amostra.Destino, amostra.Destino);
+
+            Assert.Equal(0, r.Codigo);
+            Assert.Contains("<Regra Procedure=\"JD_SP_BPOACE_ROTINAS_INCLUIR\" Udl=\"BPOACECONSIG\">", File.ReadAllText(Path.Combine(amostra.Destino, "RegrasDeAcesso.xml")));
+            Assert.Equal(esperadas, new BoRotinas(Produto).ConsultarRotinasSistema("BPOBACK")
+                .Select(x => string.Join("|", x.NomeSistema, x.NomeRotina, x.DescricaoRotina, x.DescricaoMenu, x.Nivel)));
+            Assert.Equal(string.Join("\n", esperadas).Replace('|', '\t'),
+                amostra.Banco.Sql("BPOACECONSIG", "SELECT RONOMESIS, RONOMEROT, RODESCRICAO, RODESCRMENU, RONIVEL FROM ROTINAS ORDER BY ROID"));
+        }
+
+        [Fact]
+        public void GravarParametrosRotina_GravaOsParametrosDaAplicacao()
+        {
+            var r = Ferramenta.Rodar("-R -P " + amostra.Destino, amostra.Destino);
+
+            Assert.Equal(0, r.Codigo);
+            var bo = new BoParametrosRotina(Produto);
+            Assert.Equal(new[] { "1 TAXAMAXIMA Taxa máxima ao mês", "2 TAXAMINIMA Taxa mínima ao mês" },
+                bo.ListarParametrosRotina("CADTAXA").Select(p => $"{p.NumeroSequencial} {p.NomeParametro} {p.DescricaoParametro}"));
+            Assert.Equal("DIASRETROATIVOS", Assert.Single(bo.ListarParametrosRotina("RELPRODUCAO")).NomeParametro);
         }
     }
 }
