@@ -152,12 +152,13 @@ namespace TELVOVIO.Dados
             Docregras = new XmlDocument();
             XmlElement raiz = Docregras.CreateElement("RegrasDeAcesso");
             Docregras.AppendChild(raiz);
+            Dictionary<string, DALDados> bases = new Dictionary<string, DALDados>();
 
             foreach (Procedure proc in procedures)
             {
                 try
                 {
-                    DbParameter[] parametros = new DALDados(proc.Udl, string.Empty).ObterParametros(proc.Nome);
+                    DbParameter[] parametros = Base(bases, proc.Udl).ObterParametros(proc.Nome);
                     XmlElement regra = Docregras.CreateElement("Regra");
                     regra.SetAttribute("Procedure", proc.Nome);
                     regra.SetAttribute("Udl", proc.Udl);
@@ -194,8 +195,9 @@ namespace TELVOVIO.Dados
         public static void SalvarProcs(string pPath, bool pSomenteDiferenca, bool pArquivoUnico, string pDiretorioBase)
         {
             AlimentarTodosOsScripts(pDiretorioBase);
+            Dictionary<string, DALDados> bases = new Dictionary<string, DALDados>();
             List<Procedure> lista = pSomenteDiferenca
-                ? procedures.Where(p => !new DALDados(p.Udl, string.Empty).ExisteObjetoAlias(p.Nome, "P")).ToList()
+                ? procedures.Where(p => !Base(bases, p.Udl).ExisteObjetoAlias(p.Nome, "P")).ToList()
                 : procedures;
 
             if (pArquivoUnico)
@@ -210,6 +212,16 @@ namespace TELVOVIO.Dados
                 Directory.CreateDirectory(pasta);
                 File.WriteAllText(Path.Combine(pasta, proc.Nome + ".sql"), proc.Script);
             }
+        }
+
+        /// <summary>
+        /// Acesso à base da UDL, criado uma vez por UDL (lê a UDL e o usuário e senha).
+        /// </summary>
+        private static DALDados Base(Dictionary<string, DALDados> pBases, string pUdl)
+        {
+            if (!pBases.TryGetValue(pUdl, out DALDados dados))
+                pBases[pUdl] = dados = new DALDados(pUdl, string.Empty);
+            return dados;
         }
 
         private static string MontarScript(List<Procedure> pProcedures)
