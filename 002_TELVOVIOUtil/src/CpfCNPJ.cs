@@ -87,7 +87,11 @@ namespace TELVOVIO.Util
 		}
 
 		public static bool ValidaCpfCNPJ(CpfCNPJ.TipoCPFCNPJ pTipo, String pCpfCgc, bool pValidaCPF) {
-			long nr = Convert.ToInt64(Caracter.OnlyNr(pCpfCgc));
+			long nr;
+			// No digits, such as an empty form field, is no number to validate.
+			if (!long.TryParse(Caracter.OnlyNr(pCpfCgc), out nr)) {
+				return false;
+			}
 			return ValidaCpfCNPJ(pTipo, nr, pValidaCPF);
 		}
 

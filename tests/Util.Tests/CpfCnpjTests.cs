@@ -24,6 +24,16 @@ namespace Util.Tests
             Assert.Equal(pValido, CpfCNPJ.ValidaCpfCNPJ(pTipo, pNumero));
         }
 
+        // Campo de formulário vazio ou sem dígitos: não é um CPF/CNPJ válido, e não uma exceção.
+        [Theory]
+        [InlineData(CpfCNPJ.TipoCPFCNPJ.CPF, "")]
+        [InlineData(CpfCNPJ.TipoCPFCNPJ.CPF, "   ")]
+        [InlineData(CpfCNPJ.TipoCPFCNPJ.CNPJ, "não informado")]
+        public void ValidaCpfCNPJ_SemDigitosEhInvalido(CpfCNPJ.TipoCPFCNPJ pTipo, string pNumero)
+        {
+            Assert.False(CpfCNPJ.ValidaCpfCNPJ(pTipo, pNumero));
+        }
+
         [Fact]
         public void ValidaCpfCNPJ_NumeroRepetidoPassaQuandoNaoPedido()
         {
