@@ -50,6 +50,13 @@ namespace Util.Tests
             Assert.Equal(pEsperado, String.Format(new DecimalsNumberFormatter(pCasas), "{0}", pValor));
         }
 
+        // Argumentos que não são double seguem o formato pedido, e nulo sai vazio, como no String.Format comum.
+        [Fact]
+        public void DecimalsNumberFormatter_OutrosArgumentos()
+        {
+            Assert.Equal("1.50|007|", String.Format(new DecimalsNumberFormatter(2), "{0}|{1:000}|{2}", 1.5, 7, null));
+        }
+
         [Fact]
         public void BoletoBancario_FormataALinhaDigitavel()
         {

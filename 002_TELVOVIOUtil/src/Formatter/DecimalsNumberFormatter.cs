@@ -23,9 +23,12 @@ namespace TELVOVIO.Util.Formatter
             if (arg is double)
                 return ((double)arg).ToString("F", _format);
 
-            // Throws on a null arg; non-double values ignore the format string and use their own
-            // ToString.
-            return arg.ToString();
+            // Other values keep their own format string, and null gives an empty string, as
+            // String.Format does without this formatter.
+            if (arg is IFormattable)
+                return ((IFormattable)arg).ToString(format, CultureInfo.CurrentCulture);
+
+            return arg != null ? arg.ToString() : String.Empty;
         }
 
         public object GetFormat(Type formatType)
