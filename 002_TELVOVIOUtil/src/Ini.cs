@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 namespace TELVOVIO.Util
 {
 
@@ -37,7 +38,9 @@ namespace TELVOVIO.Util
             var RetVal = "";
             // Reading the file directly means that a value written through the cached API is
             // visible only after the flush above.
-            using (var objFile = new System.IO.StreamReader(file)) {
+            // Decoded in the code page the ANSI write uses: the system's ANSI code page on Windows,
+            // UTF-8 elsewhere (the kernel32 stand-in writes the UTF-8 it receives).
+            using (var objFile = new System.IO.StreamReader(file, CodePagesEncodingProvider.Instance.GetEncoding(0) ?? Encoding.UTF8)) {
                 var aux = objFile.ReadLine();
                 while (aux != null)
                 {

@@ -17,11 +17,14 @@ namespace Util.Tests
                 ini.GravarChave("BANCO", "Usuario", "novo");
                 ini.GravarChave("BANCO", "Senha", "segredo");
                 ini.GravarChave("NOVA", "Chave", "valor");
+                // Acentos: LerChave le na codificacao em que a API ANSI grava.
+                ini.GravarChave("NOVA", "Nome", "Jos\u00e9 da Concei\u00e7\u00e3o");
 
                 Assert.Equal("novo", ini.LerChave("BANCO", "Usuario"));
                 Assert.Equal("segredo", ini.LerChave("BANCO", "Senha"));
                 Assert.Equal("outro", ini.LerChave("OUTRA", "Usuario"));
                 Assert.Equal("valor", ini.LerChave("NOVA", "Chave"));
+                Assert.Equal("Jos\u00e9 da Concei\u00e7\u00e3o", ini.LerChave("NOVA", "Nome"));
                 Assert.Equal("", ini.LerChave("BANCO", "Inexistente"));
             }
             finally
