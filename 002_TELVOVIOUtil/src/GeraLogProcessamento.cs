@@ -68,6 +68,11 @@ namespace TELVOVIO.Util
         /// Array de propriedades do Objeto não serão gravadas no Log.
         /// </summary>
         private string[] propriedadesIgnorar;
+
+        /// <summary>
+        /// Objetos que estão sendo percorridos, para não voltar a um deles por uma referência de volta.
+        /// </summary>
+        private List<Object> objetosEmLog = new List<Object>();
         
 
         /// <summary>
@@ -209,6 +214,7 @@ namespace TELVOVIO.Util
             // Replaces the previous ignore list; each entry or return block uses only its own
             // list, and null clears it.
             this.propriedadesIgnorar = pPropsIgnorar;
+            this.objetosEmLog.Clear();
             sbLog.AppendLine("------------------------------------ " + pLegenda.ToString() + " -----------------------------------");
             this.GerarLog(pObjeto, pNome);
             sbLog.AppendLine(String.Empty);
@@ -244,6 +250,12 @@ namespace TELVOVIO.Util
         /// chamará o mesmo método para fazer processamento recursivo de lista ou classes dentro de uma classe</param>
         private void GerarLog(Object pObjeto)
         {
+            // A null array element or list item has nothing to log.
+            if (pObjeto == null)
+            {
+                return;
+            }
+
             // Three spaces of indent per nesting level; for example nivel 2 gives 6 spaces.
             string espacamento = String.Empty.PadLeft(this.nivel * 3, ' ');
 
@@ -294,6 +306,14 @@ namespace TELVOVIO.Util
             }
             else
             {
+                // An object already being walked further up (a back reference, such as a child
+                // pointing to its parent) is not walked again.
+                if (this.objetosEmLog.Exists(o => Object.ReferenceEquals(o, pObjeto)))
+                {
+                    return;
+                }
+                this.objetosEmLog.Add(pObjeto);
+
                 //percorrendo propriedades do objeto
                 foreach (PropertyInfo prop in pObjeto.GetType().GetProperties())
                 {
@@ -318,7 +338,7 @@ namespace TELVOVIO.Util
                     // byte[] properties are skipped entirely, never printed.
                     if (prop.PropertyType != typeof(Byte[]))
                     {
-                        if (prop.PropertyType.IsArray)
+                        if (prop.PropertyType.IsArray || valor is IList)
                         {
                             this.sbLog.AppendLine(espacamento + nome.ToUpper());
                             // nivel is raised only around the recursive call and lowered
@@ -342,14 +362,16 @@ namespace TELVOVIO.Util
                         }
                         else
                         {
-                            // Other class-typed properties are walked recursively. A reference
-                            // cycle between objects has no guard and recurses without end.
+                            // Other class-typed properties are walked recursively; a back
+                            // reference stops at the check above.
                             this.nivel++;
                             this.GerarLog(valor);
                             this.nivel--;
                         }
                     }
                 }
+
+                this.objetosEmLog.RemoveAt(this.objetosEmLog.Count - 1);
             }
         }
 
@@ -424,9 +446,7 @@ namespace TELVOVIO.Util
                     ret.AppendLine(String.Empty);
                     ret.AppendLine(String.Empty.PadLeft(80, '#'));
                     ret.AppendLine("SERVIDOR........: " + Environment.MachineName);
-                    // Uses today's date, not dtHrInicio's date, so a run that crosses midnight
-                    // shows the end date on both lines.
-                    ret.AppendLine("HORA INICIO.....: " + DateTime.Today.ToShortDateString() + " - " + dtHrInicio.ToString("HH:mm:ss.fffff"));
+                    ret.AppendLine("HORA INICIO.....: " + dtHrInicio.ToShortDateString() + " - " + dtHrInicio.ToString("HH:mm:ss.fffff"));
                     ret.AppendLine("HORA FIM........: " + DateTime.Today.ToShortDateString() + " - " + dtHrFim.ToString("HH:mm:ss.fffff"));
                     ret.AppendLine("TEMPO GASTO.....: " + tsTempo);
                     ret.AppendLine("CAMINHO DO LOG..: " + pCaminho);
@@ -435,7 +455,7 @@ namespace TELVOVIO.Util
                 {
                     ret.Append(Environment.MachineName);
                     ret.Append(";");
-                    ret.Append(DateTime.Today.ToShortDateString());
+                    ret.Append(dtHrInicio.ToShortDateString());
                     ret.Append(";");
                     ret.Append(dtHrInicio.ToString("HH:mm:ss.fffff"));
                     ret.Append(";");
@@ -507,10 +527,12 @@ namespace TELVOVIO.Util
                 }
 
                 //gravando informação no Log
-                StreamWriter sw = File.AppendText(filename);
-                sw.Write(ret.ToString());
-                sw.Flush();
-                sw.Close();
+                using (StreamWriter sw = File.AppendText(filename))
+                {
+                    sw.Write(ret.ToString());
+                    sw.Flush();
+                    sw.Close();
+                }
 
             }
             catch
