@@ -131,11 +131,11 @@ namespace TELVOVIO.Util
                     return;
                 }
 
-                // Both branches write the same block; the existence check only chooses create
-                // versus append, and another writer can race between the check and the open.
+                // Both branches write the same block and both append (AppendText creates a missing
+                // file), so a writer that races between the check and the open truncates nothing.
                 if (!File.Exists(filename))
                 {
-                    using (StreamWriter sw = File.CreateText(filename))
+                    using (StreamWriter sw = File.AppendText(filename))
                     {
                         sw.WriteLine(String.Empty.PadLeft(80, '#'));
                         sw.WriteLine("Data/Hora: " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.ffff"));

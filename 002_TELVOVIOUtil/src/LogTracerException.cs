@@ -433,11 +433,11 @@ namespace TELVOVIO.Util
                 Directory.CreateDirectory(wDir);
             }
 
-            var arquivo = File.AppendText(wArquivo);
-            arquivo.Write(pLog);
-            // If Write throws, Close is not reached and the handle stays open until finalization.
-            // A retry may then find the file locked.
-            arquivo.Close();
+            using (var arquivo = File.AppendText(wArquivo))
+            {
+                arquivo.Write(pLog);
+                arquivo.Close();
+            }
         }
 
         private static void EnviarEmailLog(Exception pException)

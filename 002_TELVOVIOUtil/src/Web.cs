@@ -27,17 +27,18 @@ namespace TELVOVIO.Util
 
                 // Cached in a static on first read, so configuration changes after that are not
                 // seen until the process restarts. Concurrent first reads may each compute the
-                // value, which gives the same result.
-                desativarMultiplosAcessos = false;
+                // value, which gives the same result; the cache is set only once it is computed.
+                bool desativar = false;
 
                 if (Array.IndexOf(ManagerAppSettings.GetAllKeys(), C_PARAMETRO_DESATIVAR_MULTIPLOS_ACESSOS) >= 0)
                 {
                     // Only the exact value "S" enables it; a missing key or any other value means
                     // false.
-                    desativarMultiplosAcessos = (ManagerAppSettings.GetValue(C_PARAMETRO_DESATIVAR_MULTIPLOS_ACESSOS) == "S");
+                    desativar = (ManagerAppSettings.GetValue(C_PARAMETRO_DESATIVAR_MULTIPLOS_ACESSOS) == "S");
                 }
 
-                return desativarMultiplosAcessos.Value;
+                desativarMultiplosAcessos = desativar;
+                return desativar;
             }
         }
 
