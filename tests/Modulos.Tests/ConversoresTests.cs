@@ -78,6 +78,15 @@ namespace Modulos.Tests
                 Assert.Equal((tipo, codigo), ((Enum)Generico.ConverterTipoSimplesComposto(codigo), Generico.ConverterTipoSimplesComposto((TipoSimplesComposto)tipo)));
         }
 
+        [Theory]
+        [InlineData(TiposSistema.EmprestimoConsignado, "Consignado")]
+        [InlineData(TiposSistema.CartaoConsignado, "Cartão Consignado")]
+        [InlineData(TiposSistema.Veiculos, "Veículos")]
+        public void TiposSistema_Descricao(TiposSistema sistema, string descricao)
+        {
+            Assert.Equal(descricao, EnumUtil.RetornarEnumItemDescricaoFormatada(sistema));
+        }
+
         [Fact]
         public void DadosXML_MontaTextos()
         {

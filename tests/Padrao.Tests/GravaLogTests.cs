@@ -76,6 +76,21 @@ namespace Padrao.Tests
                 Assert.Equal("200", parametros["@STATUSCODE"]);
             }
         }
+
+        [Fact]
+        public void Gravar_FalhaNoServicoDeLog_GravaAMensagemNoArquivo()
+        {
+            // O serviço de regras falha (banco de log fora do ar): a mensagem vai para o arquivo.
+            var servico = new LogApiServiceTeste { FalhaRegras = new InvalidOperationException("banco de log fora do ar") };
+            var gravaLog = new GravaLog(servico, "usuario", "Padrao.Tests");
+            gravaLog.ConfigureNLog();
+            string mensagem = "corpo " + Guid.NewGuid();
+
+            Assert.Null(new ControladorTeste(gravaLog).Listar(mensagem, "/api/propostas"));
+            LogManager.Flush();
+
+            Assert.Contains(mensagem, File.ReadAllText(ArquivoLog));
+        }
     }
 
     /// <summary>Classe de API que grava o log de uma chamada, como um controller da aplicação.</summary>
@@ -129,7 +144,9 @@ namespace Padrao.Tests
             return Target;
         }
 
-        public IEnumerable<IRegraLogApi> ConsultarRegras() => Regras;
+        public Exception FalhaRegras { get; set; }
+
+        public IEnumerable<IRegraLogApi> ConsultarRegras() => FalhaRegras is null ? Regras : throw FalhaRegras;
 
         public int GerarIDRequest() => 77;
 

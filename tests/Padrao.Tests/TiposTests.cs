@@ -34,7 +34,9 @@ namespace Padrao.Tests
         public void Conversores_TextoDesconhecido_UsaOPadrao()
         {
             Assert.Equal(Tipos.TipoPessoa.NaoDefinido, Tipos.ConverterTipoPessoa("X"));
-            Assert.Equal(Tipos.Sexo.Masculino, Tipos.ConverterSexo(null));
+            Assert.Equal(Tipos.Sexo.NaoDefinido, Tipos.ConverterSexo(null));
+            Assert.Equal(Tipos.Sexo.NaoDefinido, Tipos.ConverterSexo(""));
+            Assert.Equal(Tipos.Sexo.NaoDefinido, Tipos.ConverterSexo("Z"));
             Assert.Equal(Tipos.TipoBeneficiarioProposta.Loja, Tipos.ConverterTipoBeneficiarioProposta("Z"));
             Assert.Equal(Tipos.TipoEndereco.Residencial, Tipos.ConverterTextoTipoEndereco("Rural"));
             Assert.Equal(Tipos.TipoTelefone.Residencial, Tipos.ConverterTextoTipoTelefone("Fax"));

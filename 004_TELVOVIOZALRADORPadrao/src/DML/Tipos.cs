@@ -475,14 +475,14 @@ namespace TELVOVIO.ZALRADORPadrao.DML
         /// <returns></returns>
         public static Sexo ConverterSexo(string pSexo)
         {
-            // A null or unknown code falls back to Masculino, not NaoDefinido.
+            // A null or unknown code falls back to NaoDefinido.
             try
             {
                 return StringExtensions.GetEnumValueFromDefaultValue<Sexo>(pSexo);
             }
             catch
             {
-                return Sexo.Masculino;
+                return Sexo.NaoDefinido;
             }
         }
 

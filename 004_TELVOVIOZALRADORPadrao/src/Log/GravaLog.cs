@@ -174,9 +174,11 @@ namespace TELVOVIO.ZALRADORPadrao.Log
                 var callingMethodName = GetCallingMethodName();
                 var loggerName = callingMethodName.Replace(_nameSpace + ".", "");
 
-                // Removes the last ".segment", leaving the declaring type's full name, which
-                // Type.GetType resolves below.
-                callingMethodName = callingMethodName.Replace("." + callingMethodName.Split('.').Last(), "");
+                // Removes the method name after the last dot (and the dot of ".ctor"), leaving the
+                // declaring type's full name, which is looked up below.
+                callingMethodName = callingMethodName.Contains('.')
+                    ? callingMethodName.Remove(callingMethodName.LastIndexOf('.')).TrimEnd('.')
+                    : callingMethodName;
 
                 _logger.Trace(
                     "Classe: {ClassName} - LoggerName: {LoggerName} - Endpoint: {Endpoint}",
@@ -196,7 +198,7 @@ namespace TELVOVIO.ZALRADORPadrao.Log
                     return null;
                 }
 
-                var logEventInfo = new LogEventInfo(logLevel, loggerName, mensagem);
+                var logEventInfo = new LogEventInfo(logLevel, loggerName, mensagem) { Exception = pException };
 
                 _logger.Trace("Consultando regradas de log API");
                 // Rule Endpoint is compared with the logger name, not the endpoint argument. A
@@ -235,8 +237,10 @@ namespace TELVOVIO.ZALRADORPadrao.Log
             catch (Exception ex)
             {
                 // Failures are logged and never rethrown, so logging never breaks the caller; the
-                // return value is then the incoming idReq.
+                // message then goes to the file target under this class's logger, and the return
+                // value is the incoming idReq.
                 _logger.Error(ex, "Falha ao registrar log. Registrando com logger geral. Erro: {0}", ex.Message);
+                GravarLogTargetArquivo(logLevel, _logger.Name, mensagem, pException);
             }
 
             // The file path and the no-rule path return null before this line; only database

@@ -370,10 +370,10 @@ namespace TELVOVIO.Modulos.DML
         [Description("Consignado")]
         EmprestimoConsignado = 1,
 
-        [Description("Veículos")]
+        [Description("Cartão Consignado")]
         CartaoConsignado = 2,
 
-        [Description("Lojista")]
+        [Description("Veículos")]
         Veiculos = 3,
 
         [Description("Comissoes")]
