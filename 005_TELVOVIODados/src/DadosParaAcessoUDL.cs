@@ -15,7 +15,7 @@ namespace TELVOVIO.Dados
         private string sistema = string.Empty;
         private string sTipoRecuperacao = string.Empty;
         private string sBaseDeDados = string.Empty; 
-        private static IUsuSenha UsuSenhaBase;
+        private IUsuSenha UsuSenhaBase;
         private tpCliDB sTipoBanco;
         private string udlFromJson = string.Empty;
 
@@ -198,10 +198,10 @@ namespace TELVOVIO.Dados
                 udlFile = Path.Combine(Ambiente.DirConfig, sistema + ".UDL");
                 if (!File.Exists(udlFile))
                 {
-                    string configFile = Path.GetFileName(AppDomain.CurrentDomain.GetData("APP_CONFIG_FILE")?.ToString());
+                    string configFile = AppDomain.CurrentDomain.GetData("APP_CONFIG_FILE")?.ToString();
 
                     // verifica se os arquivos de config sâo .JSON
-                    if (configFile?.StartsWith("appsettings") == true && configFile.EndsWith(".json"))
+                    if (Path.GetFileName(configFile)?.StartsWith("appsettings") == true && configFile.EndsWith(".json"))
                     {
                         udlFile = GetUdlPathFromJson(configFile);
                         FactoryDados.Logger?.Trace("Carregando string de conexão do arquivo appsettings.json: {0}", udlFile);

@@ -28,6 +28,7 @@ BEGIN SELECT CLID, CLNOME FROM CLIENTE WHERE CLNOME = pNOME; END//"));
         }
     }
 
+    [Collection("Ambiente")]
     public class DALDadosTests : IClassFixture<BaseTeste>
     {
         private readonly IDALDados dados = FactoryDados.CreateDALDados("BPOTESTE");
