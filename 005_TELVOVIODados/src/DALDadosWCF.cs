@@ -358,9 +358,8 @@ namespace TELVOVIO.Dados
         }
 
         /// <summary>
-        /// Sends pValor inside a Chaves wrapper so the service can return output parameters. This
-        /// overload does not copy the returned values back into pValor, unlike the overload that
-        /// takes only the procedure name and values.
+        /// Sends pValor inside a Chaves wrapper so the service can return output parameters, which
+        /// are copied back into pValor.
         /// </summary>
         public DataSet GetDataSet(string pProcName, string[] pParamName, ref object[] pValor, DbType[] pTipo, ParameterDirection[] pDirecao)
         {
@@ -377,6 +376,7 @@ namespace TELVOVIO.Dados
                     // sends the original inputs again.
                     TELVOVIO.Dados.ServiceDados.Chaves pChaves = new TELVOVIO.Dados.ServiceDados.Chaves() { Valor = pValor };
                     DataSet _return = channel.ServerDALDados.GetDataSet_8(pProcName, pParamName, ref pChaves, pTipo, pDirecao);
+                    pValor = pChaves.Valor;
                     return _return;
                 }
                 catch (Exception Ex)
@@ -548,7 +548,7 @@ namespace TELVOVIO.Dados
 
         /// <summary>
         /// Scalar execution with parameter metadata taken from the procedure definition. The audit
-        /// context is sent before the command. Output values are not copied back into pValor here.
+        /// context is sent before the command. Output values are copied back into pValor.
         /// </summary>
         public int ExecuteScalar(string pProcName, ref object[] pValor, out object pResultado)
         {
@@ -580,6 +580,7 @@ namespace TELVOVIO.Dados
                         channel.ServerDALDados.ExecuteCmd2("FI_CMD2", pContextoAuditoria);
 
                     int _return = channel.ServerDALDados.ExecuteScalar_2(pProcName, Names, ref pChaves, out pResultado, Tipos, Direcoes);
+                    pValor = pChaves.Valor;
                     return _return;
                 }
                 catch (Exception Ex)
@@ -622,6 +623,7 @@ namespace TELVOVIO.Dados
 
 
                     int _return= channel.ServerDALDados.ExecuteScalar_2(pProcName, pParamName, ref pChaves, out pResultado, pTipo, pDirecao);
+                    pValor = pChaves.Valor;
                     return _return;
                 }
                 catch (Exception Ex)
@@ -672,6 +674,7 @@ namespace TELVOVIO.Dados
                         channel.ServerDALDados.ExecuteCmd2("FI_CMD2", pContextoAuditoria);
 
                     int _return = channel.ServerDALDados.ExecuteCmd_4(pProcName, pParamName, ref pChaves, pTipo, pDirecao, timeOut);
+                    pValor = pChaves.Valor;
                     return _return;
                 }
                 catch (Exception Ex)
@@ -700,7 +703,7 @@ namespace TELVOVIO.Dados
 
         /// <summary>
         /// Same as the explicit-metadata overload, but names, types and directions come from the
-        /// procedure definition and output values are copied back into pValor.
+        /// procedure definition. Output values are copied back into pValor.
         /// </summary>
         public int ExecuteCmd(string pProcName, ref object[] pValor, int timeOut)
         {
@@ -902,9 +905,9 @@ namespace TELVOVIO.Dados
         #region METODOS TRANSACAO
 
         /// <summary>
-        /// There is no finally Close here. The Open count from this call stays raised and
-        /// temTransacao keeps the channel held until Commit or Rollback calls Close. If BeginTrans
-        /// fails, that Open is never undone.
+        /// The Close in finally runs only while no transaction is open. On success the Open count
+        /// from this call stays raised and temTransacao keeps the channel held until Commit or
+        /// Rollback calls Close. A failed attempt is closed, so a retry reopens the connection.
         /// </summary>
         public void BeginTrans()
         {
@@ -931,6 +934,10 @@ namespace TELVOVIO.Dados
                     {
                         throw;
                     }
+                }
+                finally
+                {
+                    if (!temTransacao) Close();
                 }
             }
         }
@@ -1092,7 +1099,7 @@ namespace TELVOVIO.Dados
                             pPorta = pAuditoria.PortaRemotaCliente;
                         }
 
-                        SQL.AppendLine(string.Format("/*[{0}]*/", EscaparSql(pUsuarioRede).Replace("*/", string.Empty)));
+                        SQL.AppendLine(string.Format("/*[{0}]*/", EscaparSql(pUsuarioRede).Replace("*", string.Empty)));
                         // Drops any earlier #DADOS_SISTEMA so the CREATE below does not fail when
                         // the script runs again in the same session, for example inside a
                         // transaction.
@@ -1117,12 +1124,12 @@ namespace TELVOVIO.Dados
                         SQL.AppendLine("INSERT INTO #DADOS_SISTEMA        ");
                         SQL.AppendLine("VALUES ");
                         SQL.AppendLine("(                                 ");
-                        SQL.AppendLine("'" + EscaparSql(pUsuarioRede) + "'         ,");
-                        // Truncated to the 50-character column width. The other values are
-                        // inserted without truncation.
+                        SQL.AppendLine("'" + EscaparSql(pUsuarioRede?.Length > 25 ? pUsuarioRede.Substring(0, 25) : pUsuarioRede) + "'         ,");
+                        // User, application, version and routine are truncated to their column
+                        // widths. IP and port are inserted without truncation.
                         SQL.AppendLine("'" + EscaparSql(pAplicativo.Length <= 50 ? pAplicativo : pAplicativo.Substring(0, 50)) + "'       ,");
-                        SQL.AppendLine("'" + EscaparSql(pVersao) + "'      ,");
-                        SQL.AppendLine("'" + EscaparSql(pRotina) + "'          ,");
+                        SQL.AppendLine("'" + EscaparSql(pVersao?.Length > 15 ? pVersao.Substring(0, 15) : pVersao) + "'      ,");
+                        SQL.AppendLine("'" + EscaparSql(pRotina?.Length > 15 ? pRotina.Substring(0, 15) : pRotina) + "'          ,");
                         SQL.AppendLine("'" + EscaparSql(IP) + "'       ,");
                         SQL.AppendLine("'" + EscaparSql(pPorta) + "'    ,");
                         int vIDAuditoria;

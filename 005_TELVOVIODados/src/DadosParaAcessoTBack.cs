@@ -18,6 +18,7 @@ namespace TELVOVIO.Dados
         private const string StrConnAppName = "Application Name";
         private const string Separador = ";";
         private const string OperadorIgual = "=";
+        private const string Aspas = "\"";
 
         private tpBaseConexao TipoDeBaseConexao = tpBaseConexao.CDC;
 
@@ -113,15 +114,16 @@ namespace TELVOVIO.Dados
                 }
                 
 
-                // Unlike the installation builder, no value is quoted here, so a semicolon in the
-                // server, user or password would break the string.
+                // User and password are quoted as in the installation builder, with the quotes of the
+                // password doubled; the server is not quoted, so a semicolon in it would break the
+                // string.
                 string lStr1 = StrConnNomeServidor + OperadorIgual + lServidor + Separador;
 
                 string lStr2 = StrConnNomeBaseDados + OperadorIgual + sBaseDados + Separador;
 
-                string lStr3 = StrConnUsuario + OperadorIgual + lUser + Separador;
+                string lStr3 = StrConnUsuario + OperadorIgual + Aspas + lUser + Aspas + Separador;
                 
-                string lStr4 = StrConnSenha + OperadorIgual + lString + Separador;
+                string lStr4 = StrConnSenha + OperadorIgual + Aspas + lString.Replace("\"", "\"\"") + Aspas + Separador;
 
                 if (Aplicacao.Descricao != string.Empty)
                 {

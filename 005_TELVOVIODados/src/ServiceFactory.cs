@@ -99,7 +99,8 @@ namespace TELVOVIO.Dados
         /// <summary>
         /// Returns true only for connection-level errors, and marks the channel IsReset so the next
         /// GetInstance rebuilds the pool. A service fault carrying ErroWCF is rethrown as a plain
-        /// Exception with its message. Anything else returns false and the caller rethrows it.
+        /// Exception with its message. Any other FaultException is a service fault too, not a
+        /// connection error: it returns false like anything else, and the caller rethrows it.
         /// CommunicationException also covers its subclasses, such as EndpointNotFoundException.
         /// </summary>
         internal static bool TratarException(Exception pException, ServiceChannel pChannel)
@@ -109,6 +110,10 @@ namespace TELVOVIO.Dados
                 if (pException is FaultException<ErroWCF>)
                 {
                     throw new Exception(string.Format(GlobalDados.ERRO_WFC_GENERICO, ((FaultException<ErroWCF>)pException).Detail.Mensagem));
+                }
+                else if (pException is FaultException)
+                {
+                    return false;
                 }
                 else if (pException is EndpointNotFoundException ||
                             pException is CommunicationObjectFaultedException ||
@@ -159,8 +164,8 @@ namespace TELVOVIO.Dados
 
         /// <summary>
         /// Logs only when the app setting LOG_DB is exactly "1". Elapsed time is 0 until HoraFim is
-        /// set. It is called both inside and outside the pool lock, so the pool counts it reports
-        /// can be read while the pool is being changed.
+        /// set. It is called both inside and outside the pool lock, so the pool counts are read
+        /// under the lock.
         /// </summary>
         private static void GravarLog(ServiceChannel pChannel, string pTituloLog, Exception pException)
         {
@@ -182,10 +187,13 @@ namespace TELVOVIO.Dados
             log.gerarLog("ID: " + pChannel.ID.ToString());
             log.gerarLog("Tempo (ms): " + vTempoDecorrido.TotalMilliseconds.ToString());
 
-            if (_channels.ContainsKey(pChannel.Key))
+            lock (_objetoSinc)
             {
-                log.gerarLog("Total Conexões: " + _channels[pChannel.Key].Count.ToString());
-                log.gerarLog("Conexões Em Uso: " + _channels[pChannel.Key].Where(c => c.IsWorking).ToList().Count.ToString());
+                if (_channels.ContainsKey(pChannel.Key))
+                {
+                    log.gerarLog("Total Conexões: " + _channels[pChannel.Key].Count.ToString());
+                    log.gerarLog("Conexões Em Uso: " + _channels[pChannel.Key].Where(c => c.IsWorking).ToList().Count.ToString());
+                }
             }
 
             if (pException != null)

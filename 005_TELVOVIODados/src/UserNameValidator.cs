@@ -13,6 +13,11 @@ namespace TELVOVIO.Dados
             {
                 throw new ArgumentNullException(GlobalDados.ERRO_WCFAMBIENTE_CREDENCIAIS_INVALIDAS);
             }
+
+            if (pUserName != WCFAmbiente.USER_LOGIN || pPassword != WCFAmbiente.USER_PASSWORD)
+            {
+                throw new SecurityTokenException(GlobalDados.ERRO_WCFAMBIENTE_CREDENCIAIS_INVALIDAS);
+            }
         }
     }
 }
