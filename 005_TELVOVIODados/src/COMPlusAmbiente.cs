@@ -19,6 +19,10 @@ namespace TELVOVIO.Dados
         /// </summary>
         private static Dictionary<Guid, string> listaContextoCOMPlus;
         /// <summary>
+        /// Guards listaContextoCOMPlus: activities on different threads read and change it.
+        /// </summary>
+        private static object objetoSinc = new object();
+        /// <summary>
         /// recupera valor booleando sobre a existencia do COM+ no ambiente
         /// </summary>
         /// <returns></returns>
@@ -31,15 +35,15 @@ namespace TELVOVIO.Dados
 
             try
             {
-                // Set to false before the probe, so a failed read of ActivityId leaves the cached
-                // result false for the rest of the process.
-                existeComPlus = false;
                 Guid id = ContextUtil.ActivityId;
                 existeComPlus = true;
             }
             catch
             {
                 // isso é propositado
+                // A failed read of ActivityId leaves the cached result false for the rest of the
+                // process.
+                existeComPlus = false;
             }
 
             return existeComPlus.Value;
@@ -61,9 +65,12 @@ namespace TELVOVIO.Dados
                 {
                     Guid id = ContextUtil.ActivityId;
                     // garante que nao sera nulo
-                    if (listaContextoCOMPlus != null)
+                    lock (objetoSinc)
                     {
-                        codigoInstalacao = listaContextoCOMPlus[id];
+                        if (listaContextoCOMPlus != null)
+                        {
+                            codigoInstalacao = listaContextoCOMPlus[id];
+                        }
                     }
                 } // isto sera verdade apenas se nao existir o id no dictonary.
                 catch { }
@@ -89,13 +96,16 @@ namespace TELVOVIO.Dados
             try
             {
                 Guid id = ContextUtil.ActivityId;
-                if (listaContextoCOMPlus == null)
+                lock (objetoSinc)
                 {
-                    listaContextoCOMPlus = new Dictionary<Guid, string>();
+                    if (listaContextoCOMPlus == null)
+                    {
+                        listaContextoCOMPlus = new Dictionary<Guid, string>();
+                    }
+                    // The indexer overwrites any earlier code for the same activity instead of
+                    // throwing on a duplicate key.
+                    listaContextoCOMPlus[id] = pcodInstalacao;
                 }
-                // The indexer overwrites any earlier code for the same activity instead of
-                // throwing on a duplicate key.
-                listaContextoCOMPlus[id] = pcodInstalacao;
             }
             catch { }
         }
@@ -115,7 +125,10 @@ namespace TELVOVIO.Dados
                 // Removing an activity that has no entry does nothing; an exception thrown when
                 // the map was never created is swallowed.
                 Guid id = ContextUtil.ActivityId;
-                listaContextoCOMPlus.Remove(id);
+                lock (objetoSinc)
+                {
+                    listaContextoCOMPlus.Remove(id);
+                }
             }
             catch { }
         }

@@ -10,8 +10,8 @@ namespace TELVOVIO.Dados
         public const string USER_PASSWORD   = "<SERVICE_PASSWORD>";
         
         /// <summary>
-        /// Worked out on the first call and cached for the rest of the process; a null
-        /// OperationContext on that call fixes the result at false.
+        /// Cached for the rest of the process once a call finds an OperationContext; a call
+        /// without one (e.g. during startup) returns false and leaves the check for the next call.
         /// </summary>
         private static bool? existeWCF;
 
@@ -21,13 +21,17 @@ namespace TELVOVIO.Dados
         /// </summary>
         private static Dictionary<string, string> listaContextoWCF;
 
+        /// <summary>
+        /// Guards listaContextoWCF: sessions on different threads read and change it.
+        /// </summary>
+        private static object objetoSinc = new object();
+
         public static bool ExisteWCF()
         {
             if (!existeWCF.HasValue)
             {
                 try
                 {
-                    existeWCF = false;
                     if (OperationContext.Current != null)
                     {
                         existeWCF = true;
@@ -35,7 +39,7 @@ namespace TELVOVIO.Dados
                 }
                 catch { }
             }
-            return (bool)existeWCF;
+            return existeWCF == true;
         }
 
         public static string CodInstalacao()
@@ -47,9 +51,12 @@ namespace TELVOVIO.Dados
                 {
                     // A session with no registered code raises KeyNotFoundException, which is
                     // caught, so the result is empty.
-                    if ((OperationContext.Current != null) && (listaContextoWCF != null))
+                    lock (objetoSinc)
                     {
-                        _codInstalacao = listaContextoWCF[OperationContext.Current.SessionId];
+                        if ((OperationContext.Current != null) && (listaContextoWCF != null))
+                        {
+                            _codInstalacao = listaContextoWCF[OperationContext.Current.SessionId];
+                        }
                     }
                 }
                 catch { }
@@ -63,13 +70,16 @@ namespace TELVOVIO.Dados
             try
             {
                 if (OperationContext.Current == null) { return; }
-                if (listaContextoWCF == null)
+                lock (objetoSinc)
                 {
-                    listaContextoWCF = new Dictionary<string, string>();
+                    if (listaContextoWCF == null)
+                    {
+                        listaContextoWCF = new Dictionary<string, string>();
+                    }
+                    // Assigning through the indexer replaces the code for a session that already has
+                    // one.
+                    listaContextoWCF[OperationContext.Current.SessionId] = pcodInstalacao;
                 }
-                // Assigning through the indexer replaces the code for a session that already has
-                // one.
-                listaContextoWCF[OperationContext.Current.SessionId] = pcodInstalacao;
             }
             catch { }
         }
@@ -85,7 +95,10 @@ namespace TELVOVIO.Dados
                 if (OperationContext.Current == null) { return; }
                 // If nothing was ever registered the list is null, and the resulting exception is
                 // swallowed.
-                listaContextoWCF.Remove(OperationContext.Current.SessionId);
+                lock (objetoSinc)
+                {
+                    listaContextoWCF.Remove(OperationContext.Current.SessionId);
+                }
             }
             catch { }
         }
