@@ -38,7 +38,7 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
             var dispatcher = new DispatcherUsuario(_tipoAcessoProduto);
             var dt = dispatcher.ConsultarUsuario_Codigo(pCodigoUsuario);
 
-            if(dt.GruposUsuario?.Count > 0)
+            if(dt?.GruposUsuario?.Count > 0)
                 dt.Auditoria = dt.GruposUsuario.Exists(x => x.Auditoria);
 
             if ((dt?.CodigoAlcada ?? 0) > 0)
@@ -155,9 +155,9 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
                     {
                         var tokenEsqueciMinhaSenha = GerarTokenEsqueciMinhaSenha(dt);
                         var link = $"{pBaseUrl}/account/reset-password" +
-                                   $"?token={tokenEsqueciMinhaSenha}" +
-                                   $"&code={pPasswordResetCode}" +
-                                   $"&callbackUrl={pCallbackUrl}";
+                                   $"?token={System.Net.WebUtility.UrlEncode(tokenEsqueciMinhaSenha)}" +
+                                   $"&code={System.Net.WebUtility.UrlEncode(pPasswordResetCode)}" +
+                                   $"&callbackUrl={System.Net.WebUtility.UrlEncode(pCallbackUrl)}";
 
                         if (string.IsNullOrEmpty(link))
                             throw new Exception("Erro ao gerar e-mail de recuperação: Link vazio");
@@ -169,7 +169,7 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
                             Cpf = pCPF,
                             DataNascimento = pDataNascimento.ToString("dd/MM/yyyy"),
                             Email = pEmail,
-                            Usuario = pNomeUsu
+                            Usuario = dt.Login
                         }, link, pTemplatePath, pImageUrl);
                     }
                 }
@@ -493,8 +493,12 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
         public (string, Usuario) ValidarToken(string token)
         {
             token = System.Net.WebUtility.UrlDecode(token);
-            var tokenBytes = Convert.FromBase64String(token);
-            var dados = Encoding.UTF8.GetString(tokenBytes).Split('|');
+            var tokenBytes = new byte[token.Length];
+            if (!Convert.TryFromBase64String(token, tokenBytes, out var tamanhoToken))
+                return ("Token inválido", null);
+            var dados = Encoding.UTF8.GetString(tokenBytes, 0, tamanhoToken).Split('|');
+            if (dados.Length < 5)
+                return ("Token inválido", null);
 
             var login = dados[0];
             if (string.IsNullOrEmpty(login))
@@ -508,7 +512,7 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
                 return ("Login não encontrado", null);
             }
 
-            var dataNascimento = new DateTime(Convert.ToInt64(dados[1])).Date;
+            var dataNascimento = new DateTime(Convert.ToInt64(dados[1]), DateTimeKind.Utc).ToLocalTime().Date;
             if (dataNascimento.CompareTo(usuario.DataNascimento.Date) != 0)
             {
                 return ("Data de nascimento inválida", usuario);
