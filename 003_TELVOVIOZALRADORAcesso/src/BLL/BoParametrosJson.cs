@@ -69,7 +69,7 @@ public class BoParametrosJson
                 parametrosJson[key] = string.Empty;
             }
         }
-        var base64StringJson = Convert.ToBase64String(Encoding.UTF8.GetBytes(pJson));
+        var base64StringJson = Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(parametrosJson)));
         var dispatcher = new DispatcherParametrosJson(_tipoAcessoProduto);
         dispatcher.AtualizarParametroJson(pNomeRotina, base64StringJson);
     }

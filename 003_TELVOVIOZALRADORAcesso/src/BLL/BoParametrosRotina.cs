@@ -69,6 +69,8 @@ public class BoParametrosRotina
 
     public void AtualizarParametroRotina(string pNomeRotina, Dictionary<string, string>? pParametros)
     {
+        if(pParametros == null) return;
+
         var dispatcher = new DispatcherParametrosRotina(_tipoAcessoProduto);
         foreach (var parametro in pParametros)
         {
