@@ -39,7 +39,18 @@ namespace TELVOVIO.SQL
                 // value.
                 foreach (var arquivoDLL in Directory.GetFiles(pDiretorioBase, "*.dll", SearchOption.AllDirectories))
                 {
-                    Assembly assembly = Assembly.Load(File.ReadAllBytes(arquivoDLL));
+                    Assembly assembly;
+
+                    try
+                    {
+                        assembly = Assembly.Load(File.ReadAllBytes(arquivoDLL));
+                    }
+                    catch (BadImageFormatException)
+                    {
+                        // A native or otherwise unmanaged DLL cannot hold the type, so the search
+                        // goes on with the next file.
+                        continue;
+                    }
 
                     if (assembly != null && assembly.GetType("MetodosDisponiveis") != null)
                     {
@@ -63,7 +74,7 @@ namespace TELVOVIO.SQL
             }
             catch (Exception ex)
             {
-                // An exception from any one DLL stops the scan of the DLLs that follow it.
+                // Any other exception from one DLL stops the scan of the DLLs that follow it.
                 Program.Logger.Error(ex, "TELVOVIO.SQL.EXE");
             }
         }
@@ -139,9 +150,8 @@ namespace TELVOVIO.SQL
             {
                 var ListaParametrosRotina = ProcurarListaParametrosRotina(sistema, pDiretorioBase);
 
-                // With a null list, this comparison is false and execution goes on with the null
-                // list. Only a list that exists but is empty stops here.
-                if (ListaParametrosRotina?.Count <= 0)
+                // A null list (no assembly or no method for the system) stops here as an empty one.
+                if (ListaParametrosRotina == null || ListaParametrosRotina.Count <= 0)
                 {
                     FactoryDados.Logger.Info("Nenhum parametro encontrado para o sistema {0}.", sistema);
                     return -1;
@@ -921,8 +931,10 @@ namespace TELVOVIO.SQL
 
             if (isFuncionalidades)
             {
-                // Funcionalidades mode adds one root row per top element. Each root gets level
-                // "A", because the index is always 0, so several top elements share the same code.
+                // Funcionalidades mode adds one root row per top element. Each root gets the next
+                // index, so the top elements' levels are "A", "B", ... and never share a code.
+                int iBase = 0;
+
                 foreach (XmlNode no in xmlDoc.DocumentElement.ChildNodes)
                 {
                     if (no.NodeType == XmlNodeType.Element)
@@ -930,7 +942,7 @@ namespace TELVOVIO.SQL
                         // If a top element has no title, the system's menu description is used
                         // instead.
                         string titleBase = no.Attributes?["title"]?.InnerText ?? ObterDescricaoMenu(pNomeSistema);
-                        string nivelBase = GenerateNextCode(string.Empty, 0, isFuncionalidades);
+                        string nivelBase = GenerateNextCode(string.Empty, iBase++, isFuncionalidades);
 
                         IncluiRegistroRotinas(
                             dt,
@@ -964,10 +976,11 @@ namespace TELVOVIO.SQL
                     }
                 );
 
-                // This assumes ChildNodes[1] is the sitemap root, which holds when the document
-                // has an XML declaration first. Its FirstChild is the top menu node, and that
-                // node's children become the first-level entries.
-                MontarRotinasRecursivo(xmlDoc.ChildNodes[1].FirstChild, string.Empty, pNomeSistema, ref dt, ref pContador, isFuncionalidades);
+                // The sitemap root is the document element. Its FirstChild is the top menu node,
+                // and that node's children become the first-level entries. A null or empty
+                // available list prunes the root too, and then only the root row is left.
+                if (xmlDoc.DocumentElement?.FirstChild != null)
+                    MontarRotinasRecursivo(xmlDoc.DocumentElement.FirstChild, string.Empty, pNomeSistema, ref dt, ref pContador, isFuncionalidades);
             }
 
             return dt;

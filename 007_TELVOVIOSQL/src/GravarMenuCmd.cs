@@ -39,7 +39,18 @@ namespace TELVOVIO.SQL
 
                 foreach (var arquivo in arquivos)
                 {
-                    var assembly = Assembly.Load(File.ReadAllBytes(arquivo));
+                    Assembly assembly;
+
+                    try
+                    {
+                        assembly = Assembly.Load(File.ReadAllBytes(arquivo));
+                    }
+                    catch (BadImageFormatException)
+                    {
+                        // A native or otherwise unmanaged DLL cannot hold the type, so the search
+                        // goes on with the next file.
+                        continue;
+                    }
 
                     if (assembly != null && assembly.GetType("MetodosDisponiveis") != null)
                     {
@@ -65,8 +76,7 @@ namespace TELVOVIO.SQL
             }
             catch (Exception ex)
             {
-                // An exception from any single file stops the whole search, leaving the dictionary
-                // null.
+                // Any other exception stops the whole search, leaving the dictionary null.
                 Program.Logger.Error(ex, "TELVOVIO.SQL.EXE");
             }
         }
@@ -973,14 +983,16 @@ namespace TELVOVIO.SQL
 
             if (isFuncionalidades)
             {
+                int indexGrupo = 0;
+
                 foreach (XmlNode grupoMenu in xmlDoc.DocumentElement.ChildNodes)
                 {
                     if (grupoMenu.NodeType == XmlNodeType.Element)
                     {
                         string titulo = grupoMenu.Attributes?["title"]?.InnerText ?? ObterDescricaoMenu(pNomeSistema);
-                        // Every top-level group gets index 0, so each group's code is "A"; groups
-                        // are not told apart by code.
-                        string codigoPai = GenerateNextCode(string.Empty, 0, isFuncionalidades);
+                        // Each top-level group gets the next index, so the groups' codes are "A",
+                        // "B", ... and their children's codes do not collide.
+                        string codigoPai = GenerateNextCode(string.Empty, indexGrupo++, isFuncionalidades);
 
                         IncluiRegistroRotinas(_rotinas, new object[] { pNomeSistema, string.Empty, titulo, titulo, codigoPai });
 
@@ -994,10 +1006,12 @@ namespace TELVOVIO.SQL
                 // The system's own entry is added first with an empty routine name and empty
                 // level, so it sits above all generated codes.
                 IncluiRegistroRotinas(_rotinas, new object[] { pNomeSistema, string.Empty, descricao, descricao, string.Empty });
-                // ChildNodes[1] assumes the sitemap's second top-level node is the root element
-                // (after the XML declaration), and its first child holds the menu tree; a file
-                // without a declaration shifts this index.
-                MontarRotinasRecursivo(xmlDoc.ChildNodes[1].FirstChild, string.Empty, pNomeSistema, ref _rotinas, ref pContador, isFuncionalidades);
+                // The root element's first child holds the menu tree. When no routine is allowed,
+                // pruning removes the root element too, and only the system's entry is left.
+                if (xmlDoc.DocumentElement?.FirstChild != null)
+                {
+                    MontarRotinasRecursivo(xmlDoc.DocumentElement.FirstChild, string.Empty, pNomeSistema, ref _rotinas, ref pContador, isFuncionalidades);
+                }
             }
 
             return _rotinas;

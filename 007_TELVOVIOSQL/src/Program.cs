@@ -127,9 +127,9 @@ internal class Program
                     Logger.Info("Reconfigurando nível de logs");
                     foreach (var loggingRule in LogManager.Configuration.LoggingRules)
                     {
-                        // Enables the chosen level on every existing rule without disabling the
-                        // levels those rules already had.
-                        loggingRule.EnableLoggingForLevel(ReturnLogLevel((LogLevels)o.LogLevels));
+                        // Every existing rule logs from the chosen level up to Fatal, and no
+                        // longer the levels below it.
+                        loggingRule.SetLoggingLevels(ReturnLogLevel((LogLevels)o.LogLevels), LogLevel.Fatal);
                     }
 
                     // Applies the changed rules to loggers that were already created, including
@@ -147,7 +147,8 @@ internal class Program
 
     /// <summary>
     /// Only the first set option runs, in the order below. With no option the menu is shown and its
-    /// choice is run recursively; choosing exit yields null, which returns 1.
+    /// choice is run recursively; choosing exit yields null, which returns 1. An error is printed
+    /// and returns -1.
     /// </summary>
     private static int Executar(Opcoes o)
     {
@@ -212,10 +213,12 @@ internal class Program
         catch (JDErro ex)
         {
             Console.WriteLine("Ocorreu um erro: " + ex.Message);
+            retorno = -1;
         }
         catch (Exception ex)
         {
             Console.WriteLine("Ocorreu um erro: " + ex);
+            retorno = -1;
         }
 
         return retorno;
@@ -361,7 +364,7 @@ internal class Program
             key = Console.ReadKey();
             Console.WriteLine();
 
-        } while (key.Key != ConsoleKey.C && key.Key != ConsoleKey.N && existeWebSiteMap && key.Key != ConsoleKey.A && key.Key != ConsoleKey.S && key.Key != ConsoleKey.R);
+        } while (key.Key != ConsoleKey.C && key.Key != ConsoleKey.N && (!existeWebSiteMap || key.Key != ConsoleKey.A) && key.Key != ConsoleKey.S && key.Key != ConsoleKey.R);
 
         if (key.Key == ConsoleKey.C)
         {

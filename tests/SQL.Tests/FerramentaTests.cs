@@ -110,6 +110,27 @@ namespace TELVOVIO.SQL.Tests
             Assert.Equal(pCodigo, r.Codigo);
             Assert.Contains("Aguarde... Cadastrando regras log API", r.Saida);
         }
+
+        /// <summary>
+        /// Um erro na opção escolhida é mostrado e sai com -1 (255), não com o 0 do sucesso:
+        /// -M ainda não implementada, -A com um Web.sitemap que não é XML válido.
+        /// </summary>
+        [Theory]
+        [InlineData("-M", "NotImplementedException")]
+        [InlineData("-A", "XmlException")]
+        public void ErroNaOpcao_MostraOErroESaiComFalha(string pOpcao, string pErro)
+        {
+            string pasta = Directory.CreateTempSubdirectory("sql-tests-erro-opcao").FullName;
+            Ferramenta.Copiar(Path.Combine(MariaDb.Raiz, "stubs", "sample"), pasta);
+            File.WriteAllText(Path.Combine(pasta, "Web.sitemap"), "<siteMap>");
+
+            var r = Ferramenta.Rodar(pOpcao + " -P " + pasta, pasta);
+            Directory.Delete(pasta, true);
+
+            Assert.Equal(255, r.Codigo);
+            Assert.Contains("Ocorreu um erro: ", r.Saida);
+            Assert.Contains(pErro, r.Saida);
+        }
     }
 
     public class CriacaoTests : IClassFixture<Amostra>
@@ -214,6 +235,28 @@ namespace TELVOVIO.SQL.Tests
     public class AcessoTests : IClassFixture<Amostra>
     {
         private static readonly TipoProduto Produto = ConverterTipoProduto(1);
+
+        // Web.sitemap: "Bancos" (CADBANCO) a aplicação não oferece e "-" não vira rotina.
+        private static readonly string[] RotinasSitemap =
+        {
+            "BPOBACK||BackOffice|BackOffice|",
+            "BPOBACK||Cadastros|1_Cadastros do BackOffice|0",
+            "BPOBACK|CADCLIENTE|Clientes|Cadastro de clientes|00",
+            "BPOBACK||Tabelas|2_Tabelas|01",
+            "BPOBACK|CADTAXA|Taxas|Taxas|010",
+            "BPOBACK||Relatórios|3_Relatórios|1",
+            "BPOBACK|RELPRODUCAO|Produção|Relatório de produção|10"
+        };
+
+        // Depois as funcionalidades de RotinasFuncionalidades.xml.
+        private static readonly string[] RotinasFuncionalidades =
+        {
+            "BPOBACK||Propostas|Propostas|A",
+            "BPOBACK|FNAPROVAR|Aprovar proposta|Permite aprovar propostas|AA",
+            "BPOBACK||Documentos|1_Documentos|AB",
+            "BPOBACK|FNEXPORTAR|Exportar|Exportar|ABA"
+        };
+
         private readonly Amostra amostra;
 
         public AcessoTests(Amostra pAmostra)
@@ -226,22 +269,7 @@ namespace TELVOVIO.SQL.Tests
         [Fact]
         public void GravarRotinasAcesso_GravaSitemapEFuncionalidades_UmaVezSo()
         {
-            // Web.sitemap: "Bancos" (CADBANCO) a aplicação não oferece e "-" não vira rotina;
-            // depois as funcionalidades de RotinasFuncionalidades.xml.
-            string[] esperadas =
-            {
-                "BPOBACK||BackOffice|BackOffice|",
-                "BPOBACK||Cadastros|1_Cadastros do BackOffice|0",
-                "BPOBACK|CADCLIENTE|Clientes|Cadastro de clientes|00",
-                "BPOBACK||Tabelas|2_Tabelas|01",
-                "BPOBACK|CADTAXA|Taxas|Taxas|010",
-                "BPOBACK||Relatórios|3_Relatórios|1",
-                "BPOBACK|RELPRODUCAO|Produção|Relatório de produção|10",
-                "BPOBACK||Propostas|Propostas|A",
-                "BPOBACK|FNAPROVAR|Aprovar proposta|Permite aprovar propostas|AA",
-                "BPOBACK||Documentos|1_Documentos|AB",
-                "BPOBACK|FNEXPORTAR|Exportar|Exportar|ABA"
-            };
+            string[] esperadas = RotinasSitemap.Concat(RotinasFuncionalidades).ToArray();
 
             Assert.Equal(0, Ferramenta.Rodar("-A -P " + amostra.Destino, amostra.Destino).Codigo);
             var r = Ferramenta.Rodar("-A -P " + amostra.Destino, amostra.Destino);
@@ -253,6 +281,65 @@ namespace TELVOVIO.SQL.Tests
             Assert.Equal(string.Join("\n", esperadas).Replace('|', '\t'),
                 amostra.Banco.Sql("BPOACECONSIG", "SELECT RONOMESIS, RONOMEROT, RODESCRICAO, RODESCRMENU, RONIVEL FROM ROTINAS ORDER BY ROID"));
         }
+
+        /// <summary>
+        /// Web.sitemap sem a declaração XML grava o mesmo menu; sem nenhuma rotina que a aplicação
+        /// oferece, o menu inteiro é podado e fica só o sistema, seguido das funcionalidades.
+        /// </summary>
+        [Theory]
+        [InlineData("<?xml version=\"1.0\" encoding=\"utf-8\" ?>", "", 7)]
+        [InlineData("roles=\"BPOBACK_", "roles=\"BPOBACK_X", 1)]
+        public void GravarRotinasAcesso_SitemapTrocado_GravaOQueSobraDoMenu(string pDe, string pPara, int pRotinasSitemap)
+        {
+            var r = GravarRotinasAcessoNaCopia("Web.sitemap", x => x.Replace(pDe, pPara));
+
+            Assert.Equal(0, r.Codigo);
+            Assert.DoesNotContain("Ocorreu um erro", r.Saida);
+            Assert.Equal(RotinasSitemap.Take(pRotinasSitemap).Concat(RotinasFuncionalidades), RotinasGravadas());
+        }
+
+        /// <summary>
+        /// Cada grupo de topo das funcionalidades tem o seu código ("A", "B"), e os filhos o seguem.
+        /// </summary>
+        [Fact]
+        public void GravarRotinasAcesso_DoisGruposDeFuncionalidades_CodigosDistintos()
+        {
+            var r = GravarRotinasAcessoNaCopia("RotinasFuncionalidades.xml", x =>
+                "<funcionalidades>\n" +
+                "  <grupo title=\"Propostas\"><item title=\"Aprovar proposta\" roles=\"BPOBACK_FNAPROVAR\" /></grupo>\n" +
+                "  <grupo title=\"Documentos\"><item title=\"Exportar\" roles=\"BPOBACK_FNEXPORTAR\" /></grupo>\n" +
+                "</funcionalidades>\n");
+
+            Assert.Equal(0, r.Codigo);
+            Assert.Equal(RotinasSitemap.Concat(new[]
+            {
+                "BPOBACK||Propostas|Propostas|A",
+                "BPOBACK|FNAPROVAR|Aprovar proposta|Aprovar proposta|AA",
+                "BPOBACK||Documentos|Documentos|B",
+                "BPOBACK|FNEXPORTAR|Exportar|Exportar|BA"
+            }), RotinasGravadas());
+        }
+
+        /// <summary>
+        /// -A numa cópia da amostra (mesmo banco) com um dos seus arquivos trocado.
+        /// </summary>
+        private (int Codigo, string Saida) GravarRotinasAcessoNaCopia(string pArquivo, Func<string, string> pTroca)
+        {
+            string copia = Directory.CreateTempSubdirectory("sql-tests-acesso").FullName;
+            Ferramenta.Copiar(amostra.Destino, copia);
+            string arquivo = Path.Combine(copia, pArquivo);
+            string original = File.ReadAllText(arquivo);
+            File.WriteAllText(arquivo, pTroca(original));
+            Assert.NotEqual(original, File.ReadAllText(arquivo));
+
+            var r = Ferramenta.Rodar("-A -P " + copia, copia);
+            Directory.Delete(copia, true);
+            return r;
+        }
+
+        private string[] RotinasGravadas() =>
+            new BoRotinas(Produto).ConsultarRotinasSistema("BPOBACK")
+                .Select(x => string.Join("|", x.NomeSistema, x.NomeRotina, x.DescricaoRotina, x.DescricaoMenu, x.Nivel)).ToArray();
 
         [Fact]
         public void GravarParametrosRotina_GravaOsParametrosDaAplicacao()
