@@ -102,7 +102,7 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
                 IncluiRegistroRotinas(myRotinas, new object[] { pNomeSistema, string.Empty, myDescricaoSistema, myDescricaoSistema, string.Empty });
             }
 
-            MontarRotinasComBaseXmlMenuRecursivo(xmlDoc.ChildNodes[1].FirstChild, string.Empty, pNomeSistema, ref myRotinas, ref posicao);
+            MontarRotinasComBaseXmlMenuRecursivo(xmlDoc.DocumentElement.FirstChild, string.Empty, pNomeSistema, ref myRotinas, ref posicao);
 
             return myRotinas;
         }
