@@ -5,7 +5,7 @@
 # Uso: stubs/mariadb/start.sh <pasta de destino> [porta]
 #   - cria uma base por pasta <destino>/Procs/<UDL>/ (o nome da base é o nome da UDL) e um
 #     usuário com senha gerada agora, com acesso a essas bases;
-#   - aplica 003_TELVOVIOZALRADORAcesso/sql/schema.sql às bases de acesso (BPOACE*), se existirem;
+#   - aplica TELVOVIO.ZALRADORAcesso/sql/schema.sql às bases de acesso (BPOACE*), se existirem;
 #   - grava <destino>/<UDL>.UDL de cada base e <destino>/MLIB_SECURITY.INI (usuário e senha), onde
 #     a camada de dados os procura (pasta do SqlUtil.config);
 #   - escreve na saída MARIADB_DIR=, MARIADB_PORT=, MARIADB_SOCKET= (também em $MARIADB_DIR/env).
@@ -15,7 +15,7 @@ set -euo pipefail
 DESTINO=$(cd "${1:?uso: start.sh <pasta de destino> [porta]}" && pwd)
 PORTA=${2:-$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')}
 RAIZ=$(cd "$(dirname "$0")/../.." && pwd)
-SCHEMA_ACESSO="$RAIZ/003_TELVOVIOZALRADORAcesso/sql/schema.sql"
+SCHEMA_ACESSO="$RAIZ/TELVOVIO.ZALRADORAcesso/sql/schema.sql"
 USUARIO=telvovio
 SENHA=$(head -c 24 /dev/urandom | base64 | tr -dc 'A-Za-z0-9')
 

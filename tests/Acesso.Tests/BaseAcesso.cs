@@ -17,7 +17,7 @@ namespace TELVOVIO.ZALRADORAcesso.Tests
 
         public BaseAcesso()
         {
-            string sql = Path.Combine(MariaDb.Raiz, "003_TELVOVIOZALRADORAcesso", "sql");
+            string sql = Path.Combine(MariaDb.Raiz, "TELVOVIO.ZALRADORAcesso", "sql");
             foreach (string udl in Bases)
             {
                 string pasta = Directory.CreateDirectory(Path.Combine(Destino, CriarProc.PASTA_PROCS, udl)).FullName;
