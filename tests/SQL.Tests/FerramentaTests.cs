@@ -42,7 +42,7 @@ namespace TELVOVIO.SQL.Tests
     /// </summary>
     public static class Ferramenta
     {
-        private static readonly string Dll = Path.Combine(MariaDb.Raiz, "007_TELVOVIOSQL", "bin",
+        private static readonly string Dll = Path.Combine(MariaDb.Raiz, "TELVOVIO.SQL", "bin",
             new DirectoryInfo(AppContext.BaseDirectory.TrimEnd('/')).Parent.Name, "net10.0", "TELVOVIO.SQL.dll");
 
         public static (int Codigo, string Saida) Rodar(string pArgumentos, string pDestino) =>
