@@ -131,10 +131,9 @@ namespace TELVOVIO.Util
 			int QtdDigitos = 2;
 			int pIni = Math.Max(arr.Length - QtdDigitos, 0);
 			int nrDigito = Matemati.ValorArrayAgrupado(arr, pIni, QtdDigitos);
-			var atualL = arr.Length;
 			// Right-aligns the body so that numbers that lost leading zeros, for example a long
 			// parsed from "012...", still line up with the weight model.
-			for (int i = 0, l = atualL - QtdDigitos; i < l; i++) {
+			for (int i = 0, l = arr.Length - QtdDigitos; i < l; i++) {
 				vet[vet.Length - l + i] = arr[i];
 			}
       
@@ -155,9 +154,7 @@ namespace TELVOVIO.Util
         public static string RetornaDigitoCpfCnpjSemFormatacao(string pCnpjFormatado, TipoCPFCNPJ pTipo) {
 			var strAux = Caracter.OnlyNr(pCnpjFormatado);
 			// Input with fewer than 2 digits throws.
-			var strRetornar = strAux.Substring(strAux.Length - 2);
-
-			return strRetornar;
+			return strAux.Substring(strAux.Length - 2);
 		}
 
 		/// <summary>

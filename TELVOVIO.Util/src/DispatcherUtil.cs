@@ -15,7 +15,6 @@ namespace TELVOVIO.Util
         /// </summary>
         public static DataSet ListaDeEstados() {
             DataSet dados = new DataSet();
-            System.Data.DataTableCollection ListaTabela = dados.Tables;
             DataTable dtTable1 = new DataTable();
 
             dtTable1.Columns.Add("Codigo", Type.GetType("System.String"));
@@ -51,7 +50,7 @@ namespace TELVOVIO.Util
             
 
             // The table is added unnamed, so callers must reach it by index 0.
-            ListaTabela.Add(dtTable1);
+            dados.Tables.Add(dtTable1);
 
             return dados;
         }

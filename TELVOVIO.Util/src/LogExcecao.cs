@@ -64,8 +64,7 @@ namespace TELVOVIO.Util
                 {
                     // This is the exception object's hash code, so it is not unique across errors
                     // or processes.
-                    int ID = Exececao.GetHashCode();
-                    return ID.ToString();
+                    return Exececao.GetHashCode().ToString();
                 }
                 catch
                 {

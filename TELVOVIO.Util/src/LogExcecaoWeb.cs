@@ -58,8 +58,7 @@ namespace TELVOVIO.Util
             {
                 try
                 {
-                    DateTime dupMin = HttpContext.Current.Timestamp;
-                    return dupMin.ToString();
+                    return HttpContext.Current.Timestamp.ToString();
                 }
                 catch
                 {
@@ -76,8 +75,7 @@ namespace TELVOVIO.Util
                 {
                     // Time elapsed since the current request began, measured when the log text is
                     // built.
-                    var qd = DateTime.Now.Subtract(HttpContext.Current.Timestamp);
-                    return qd.ToString();
+                    return DateTime.Now.Subtract(HttpContext.Current.Timestamp).ToString();
                 }
                 catch
                 {
