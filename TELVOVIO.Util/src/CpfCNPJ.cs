@@ -137,7 +137,7 @@ namespace TELVOVIO.Util
 				vet[vet.Length - l + i] = arr[i];
 			}
       
-            return Convert.ToInt16(Caracter.dv(vet, 2, Modelo, 11, '0', '0')) == nrDigito;
+            return Convert.ToInt16(Caracter.dv(vet, QtdDigitos, Modelo, 11, '0', '0')) == nrDigito;
 		}
 
 		/// <summary>

@@ -236,7 +236,7 @@ namespace TELVOVIO.Util
             if (!String.IsNullOrEmpty(pNome) && (pObjeto is System.ValueType || pObjeto is string) &&
                 (this.tamanhoLog == 0 || pObjeto.ToString().Length <= this.tamanhoLog))
             {
-                sbLog.AppendLine(pNome + ": (" + (pObjeto == null ? (string) null : pObjeto.ToString()) + ")");
+                sbLog.AppendLine(pNome + ": (" + (pObjeto == null ? null : pObjeto.ToString()) + ")");
                 return;
             }
 
