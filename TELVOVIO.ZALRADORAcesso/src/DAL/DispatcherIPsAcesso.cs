@@ -18,10 +18,10 @@ namespace TELVOVIO.ZALRADORAcesso.DAL
 
         public void IncluirIPAcesso(String pIP)
         {
-            Int32 rern = 0;
+            Int32 retorno = 0;
             // The second element is an output slot for the procedure; its value is not read back
             // after the call.
-            object[] aParametros = new object[] { pIP, rern };
+            object[] aParametros = new object[] { pIP, retorno };
             AcessoTabelasJD.ExecutarRequisicao(PROC_IPS_ACESSO_INCLUIR, ref aParametros);
         }
 
