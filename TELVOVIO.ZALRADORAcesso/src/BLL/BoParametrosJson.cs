@@ -41,8 +41,7 @@ public class BoParametrosJson
                     continue;
                 }
                 var jsonString = Encoding.UTF8.GetString(Convert.FromBase64String(base64Json));
-                var resultado = JsonConvert.DeserializeObject<T>(jsonString);
-                return resultado;
+                return JsonConvert.DeserializeObject<T>(jsonString);
             }
             catch (Exception ex)
             {

@@ -73,7 +73,7 @@ namespace TELVOVIO.ZALRADORAcesso.DAL
         /// </summary>
         private Rotina PreencherDataSetRotina(DataRow dr)
         {
-            Rotina rotina = new Rotina
+            return new Rotina
             {
                 NomeSistema = Convert.ToString(dr["RONOMESIS"]),
                 NomeRotina = Convert.ToString(dr["RONOMEROT"]),
@@ -81,7 +81,6 @@ namespace TELVOVIO.ZALRADORAcesso.DAL
                 DescricaoMenu = Convert.ToString(dr["RODESCRMENU"]),
                 Nivel = Convert.ToString(dr["RONIVEL"])
             };
-            return rotina;
         }
     }
 }

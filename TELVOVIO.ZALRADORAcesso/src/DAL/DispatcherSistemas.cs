@@ -37,13 +37,12 @@ namespace TELVOVIO.ZALRADORAcesso.DAL
         /// </summary>
         private Sistema PreencherDataSetSistema(DataRow dr)
         {
-            Sistema sistema = new Sistema
+            return new Sistema
             {
                 CodigoSistema = Convert.ToInt32(dr["SICODSIS"]),
                 NomeSistema = Convert.ToString(dr["SINOMESIS"]),
                 DescricaoSistema = Convert.ToString(dr["SIDESCRICAO"])
             };
-            return sistema;
         }
     }
 }

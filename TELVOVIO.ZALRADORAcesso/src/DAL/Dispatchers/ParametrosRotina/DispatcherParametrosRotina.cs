@@ -79,7 +79,7 @@ namespace TELVOVIO.ZALRADORAcesso.DAL.Dispatchers.ParametrosRotina
 
         public List<IParametroRotina> ListarParametrosRotinaSequence(int pSequence)
         {
-            return ListarParametrosRotina((object)pSequence);
+            return ListarParametrosRotina(pSequence);
         }
 
         public void ExcluirParametrosRotina(String pNomeRotina)
@@ -117,9 +117,7 @@ namespace TELVOVIO.ZALRADORAcesso.DAL.Dispatchers.ParametrosRotina
         /// <returns>Dados dos parametros de rotina.</returns>
         public ParametrosRotina ConsultarParametrosRotina(String pNomeRotina)
         {
-            ParametrosRotina parametroRotina = new ParametrosRotina(this.ListarParametrosRotina(pNomeRotina));
-
-            return parametroRotina;
+            return new ParametrosRotina(this.ListarParametrosRotina(pNomeRotina));
         }
 
         /// <summary>
