@@ -1,6 +1,3 @@
-using System;
-using System.Data;
-
 namespace TELVOVIO.ZALRADORAcesso.BLL
 {
     using System;
@@ -41,9 +38,7 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
         public GruposUsuario ConsultarGrupo_ListaPaginada(String pNomeGrupo, Int32 pStartRow, Int32 pMaxRows)
         {
             DispatcherGrupoUsuario dal = new DispatcherGrupoUsuario(_tipoAcessoProduto);
-            GruposUsuario gus = dal.ConsultarGrupo_ListaPaginada(pNomeGrupo, pStartRow, pMaxRows);
-
-            return gus;
+            return dal.ConsultarGrupo_ListaPaginada(pNomeGrupo, pStartRow, pMaxRows);
         }
 
         /// <summary>
@@ -54,9 +49,7 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
         public Int32 ConsultarGrupo_QtdListaPaginada(String pNomeGrupo)
         {
             DispatcherGrupoUsuario dal = new DispatcherGrupoUsuario(_tipoAcessoProduto);
-            Int32 qtdRegistros = dal.ConsultarGrupo_QtdListaPaginada(pNomeGrupo);
-
-            return qtdRegistros;
+            return dal.ConsultarGrupo_QtdListaPaginada(pNomeGrupo);
         }
 
         /// <summary>
@@ -67,9 +60,7 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
         public GrupoUsuario ConsultarGrupoUsuario(Int32 pCodigoGrupo)
         {
             DispatcherGrupoUsuario dal = new DispatcherGrupoUsuario(_tipoAcessoProduto);
-            GrupoUsuario gru = dal.ConsultarGrupoUsuario(pCodigoGrupo);
-
-            return gru;
+            return dal.ConsultarGrupoUsuario(pCodigoGrupo);
         }
 
         /// <summary>
@@ -80,9 +71,7 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
         public GruposUsuario ConsultarListaGrupoUsuario(TipoAcessoUsuario pTipoAcesso)
         {
             DispatcherGrupoUsuario dal = new DispatcherGrupoUsuario(_tipoAcessoProduto);
-            GruposUsuario gus = dal.ConsultarListaGrupoUsuario(pTipoAcesso);
-
-            return gus;
+            return dal.ConsultarListaGrupoUsuario(pTipoAcesso);
         }
 
         /// <summary>
@@ -95,9 +84,7 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
             // Calls the same dispatcher method as ConsultarListaGrupoUsuario, so both return the
             // same data.
             DispatcherGrupoUsuario dal = new DispatcherGrupoUsuario(_tipoAcessoProduto);
-            GruposUsuario gus = dal.ConsultarListaGrupoUsuario(pTipoAcesso);
-
-            return gus;
+            return dal.ConsultarListaGrupoUsuario(pTipoAcesso);
         }
 
         /// <summary>
@@ -126,10 +113,7 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
         public Int32 IncluirGrupoUsuario(String pNomeGrupo, TipoAcessoUsuario pTipoAcesso, Boolean pAuditoria, TipoUsuario pTipoUsuario, String pHoraInicial, String pHoraFinal)
         {
             DispatcherGrupoUsuario dal = new DispatcherGrupoUsuario(_tipoAcessoProduto);
-            Int32 codigoGrupo = 0;
-
-            codigoGrupo = dal.IncluirGrupoUsuario(pNomeGrupo, pTipoAcesso, pAuditoria, pTipoUsuario, pHoraInicial, pHoraFinal);
-            return codigoGrupo;
+            return dal.IncluirGrupoUsuario(pNomeGrupo, pTipoAcesso, pAuditoria, pTipoUsuario, pHoraInicial, pHoraFinal);
         }
 
         /// <summary>
@@ -260,9 +244,7 @@ namespace TELVOVIO.ZALRADORAcesso.BLL
         public DataSet GetDataSetToCSV(String pLoginUsuario)
         {
             DispatcherGrupoUsuario dal = new DispatcherGrupoUsuario(_tipoAcessoProduto);
-            DataSet ds = dal.GetDataSetToCSV(pLoginUsuario);
-
-            return ds;
+            return dal.GetDataSetToCSV(pLoginUsuario);
         }
         #endregion
 

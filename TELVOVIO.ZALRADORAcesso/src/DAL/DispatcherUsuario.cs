@@ -308,9 +308,7 @@ namespace TELVOVIO.ZALRADORAcesso.DAL
 
             AcessoTabelasJD.ExecutarRequisicao(PROC_USUARIO_CONSULTA_PAGINADA_USUARIO, ref objparms);
 
-            int quantidade = Convert.ToInt32(objparms[objparms.Length - 1]);
-
-            return quantidade;
+            return Convert.ToInt32(objparms[objparms.Length - 1]);
         }
 
         /// <summary>
@@ -381,9 +379,7 @@ namespace TELVOVIO.ZALRADORAcesso.DAL
         {
             object[] objParms = { pLoginUsuario };
 
-            DataSet dtSet = AcessoTabelasJD.ObterRegistros(PROC_USUARIO_DATASET_CSV, ref objParms);
-
-            return dtSet;
+            return AcessoTabelasJD.ObterRegistros(PROC_USUARIO_DATASET_CSV, ref objParms);
         }
 
         /// <summary>
