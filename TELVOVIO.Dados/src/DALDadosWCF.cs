@@ -485,8 +485,7 @@ namespace TELVOVIO.Dados
                 try
                 {
                     Open();
-                    DataSet _return = channel.ServerDALDados.GetDataSet_4(pChave, pSql);
-                    return _return;
+                    return channel.ServerDALDados.GetDataSet_4(pChave, pSql);
                 }
                 catch (Exception Ex)
                 {
@@ -520,8 +519,7 @@ namespace TELVOVIO.Dados
                 try
                 {
                     Open();
-                    DataSet _return = channel.ServerDALDados.GetDataSet_4(pChave, pSql);
-                    return _return;
+                    return channel.ServerDALDados.GetDataSet_4(pChave, pSql);
                 }
                 catch (Exception Ex)
                 {

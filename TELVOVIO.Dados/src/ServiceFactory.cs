@@ -184,7 +184,7 @@ namespace TELVOVIO.Dados
 
             GeraLogProcessamento log = new GeraLogProcessamento();
             log.gerarLog("Rotina:" + pTituloLog);
-            log.gerarLog("ID: " + pChannel.ID.ToString());
+            log.gerarLog("ID: " + pChannel.ID);
             log.gerarLog("Tempo (ms): " + vTempoDecorrido.TotalMilliseconds.ToString());
 
             lock (_objetoSinc)
