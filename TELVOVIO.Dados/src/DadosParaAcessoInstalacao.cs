@@ -76,14 +76,14 @@ namespace TELVOVIO.Dados
 
                 string lStr3 = StrConnUsuario + OperadorIgual + Aspas + lUser + Aspas + Separador;
 
-                string lString = lUScrip.Senha();
+                string lSenha = lUScrip.Senha();
 
                 // aspas podem ser usado na senha, entao duplica toda aspas que existir
-                lString = lString.Replace("\"", "\"\"");  
+                lSenha = lSenha.Replace("\"", "\"\"");  
 
                 // With the doubling above, a password of ab"c is written as Password="ab""c";
                 // without it the embedded quote would end the value early.
-                string lStr4 = StrConnSenha + OperadorIgual + Aspas + lString + Aspas + Separador;
+                string lStr4 = StrConnSenha + OperadorIgual + Aspas + lSenha + Aspas + Separador;
 
                 string lStr5 = string.Empty;
 

@@ -63,7 +63,7 @@ namespace TELVOVIO.Dados
                 
                 string lServidor = lDs.Servidor;
                 string lUser = lUScrip.Usuario();
-                string lString = lUScrip.Senha();
+                string lSenha = lUScrip.Senha();
                 string lStr5 = string.Empty;
                 
                 // An empty server means the entry has no server of its own, so server, user and
@@ -80,7 +80,7 @@ namespace TELVOVIO.Dados
                     }
 
                     lUser = UsuSenhaBase.Usuario();
-                    lString = UsuSenhaBase.Senha();
+                    lSenha = UsuSenhaBase.Senha();
 
                     string[] lStrConn = FactoryDados.CreateDadosParaLogin(Ambiente.SistemaPadrao).StringConexao().
                         Split(new Char[] { ';' });
@@ -123,7 +123,7 @@ namespace TELVOVIO.Dados
 
                 string lStr3 = StrConnUsuario + OperadorIgual + Aspas + lUser + Aspas + Separador;
                 
-                string lStr4 = StrConnSenha + OperadorIgual + Aspas + lString.Replace("\"", "\"\"") + Aspas + Separador;
+                string lStr4 = StrConnSenha + OperadorIgual + Aspas + lSenha.Replace("\"", "\"\"") + Aspas + Separador;
 
                 if (Aplicacao.Descricao != string.Empty)
                 {
