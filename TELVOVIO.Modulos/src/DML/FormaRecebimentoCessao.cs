@@ -16,39 +16,39 @@ namespace TELVOVIO.Modulos.DML
       return new ListItemCollection()
         {
             new ListItem(
-              UtilModulos.RetornarDescricaoEnum(JDEnum.TiposFormaRecebimento.BoletoComRegistro),
+              EnumUtil.RetornarEnumItemDescricaoFormatada(JDEnum.TiposFormaRecebimento.BoletoComRegistro),
               JDEnum.ConverterTipoFormaRecebimento(JDEnum.TiposFormaRecebimento.BoletoComRegistro)),
 
             new ListItem(
-              UtilModulos.RetornarDescricaoEnum(JDEnum.TiposFormaRecebimento.BoletoSemRegistro),
+              EnumUtil.RetornarEnumItemDescricaoFormatada(JDEnum.TiposFormaRecebimento.BoletoSemRegistro),
               JDEnum.ConverterTipoFormaRecebimento(JDEnum.TiposFormaRecebimento.BoletoSemRegistro)),
               
             new ListItem(
-              UtilModulos.RetornarDescricaoEnum(JDEnum.TiposFormaRecebimento.DebitoAutomaticoCC),
+              EnumUtil.RetornarEnumItemDescricaoFormatada(JDEnum.TiposFormaRecebimento.DebitoAutomaticoCC),
               JDEnum.ConverterTipoFormaRecebimento(JDEnum.TiposFormaRecebimento.DebitoAutomaticoCC)),
 
             new ListItem(
-              UtilModulos.RetornarDescricaoEnum(JDEnum.TiposFormaRecebimento.DebitoCC_Condicional_Parcial),
+              EnumUtil.RetornarEnumItemDescricaoFormatada(JDEnum.TiposFormaRecebimento.DebitoCC_Condicional_Parcial),
               JDEnum.ConverterTipoFormaRecebimento(JDEnum.TiposFormaRecebimento.DebitoCC_Condicional_Parcial)),
                
             new ListItem(
-              UtilModulos.RetornarDescricaoEnum(JDEnum.TiposFormaRecebimento.DebitoCC_Condicional_Parcial_Com_Limite),
+              EnumUtil.RetornarEnumItemDescricaoFormatada(JDEnum.TiposFormaRecebimento.DebitoCC_Condicional_Parcial_Com_Limite),
               JDEnum.ConverterTipoFormaRecebimento(JDEnum.TiposFormaRecebimento.DebitoCC_Condicional_Parcial_Com_Limite)),
 
             new ListItem(
-              UtilModulos.RetornarDescricaoEnum(JDEnum.TiposFormaRecebimento.DebitoCC_Condicional_Total),
+              EnumUtil.RetornarEnumItemDescricaoFormatada(JDEnum.TiposFormaRecebimento.DebitoCC_Condicional_Total),
               JDEnum.ConverterTipoFormaRecebimento(JDEnum.TiposFormaRecebimento.DebitoCC_Condicional_Total)),
 
             new ListItem(
-              UtilModulos.RetornarDescricaoEnum(JDEnum.TiposFormaRecebimento.DebitoCC_Condicional_Total_Com_Limite),
+              EnumUtil.RetornarEnumItemDescricaoFormatada(JDEnum.TiposFormaRecebimento.DebitoCC_Condicional_Total_Com_Limite),
               JDEnum.ConverterTipoFormaRecebimento(JDEnum.TiposFormaRecebimento.DebitoCC_Condicional_Total_Com_Limite)),
 
             new ListItem(
-              UtilModulos.RetornarDescricaoEnum(JDEnum.TiposFormaRecebimento.DescFolha_DebitoCC_Cliente),
+              EnumUtil.RetornarEnumItemDescricaoFormatada(JDEnum.TiposFormaRecebimento.DescFolha_DebitoCC_Cliente),
               JDEnum.ConverterTipoFormaRecebimento(JDEnum.TiposFormaRecebimento.DescFolha_DebitoCC_Cliente)),
 
             new ListItem(
-              UtilModulos.RetornarDescricaoEnum(JDEnum.TiposFormaRecebimento.DebitoCC_incondicional),
+              EnumUtil.RetornarEnumItemDescricaoFormatada(JDEnum.TiposFormaRecebimento.DebitoCC_incondicional),
               JDEnum.ConverterTipoFormaRecebimento(JDEnum.TiposFormaRecebimento.DebitoCC_incondicional))
         };
     }
