@@ -131,7 +131,7 @@ namespace TELVOVIO.Modulos.DML
             public const string C_CARENCIADELOCADA = "15;16";
         }
 
-        public class Htlm
+        public class Html
         {
             /// <summary>
             /// HTML non-breaking space entity. It goes into markup as is, so it must not be
