@@ -119,8 +119,6 @@ namespace TELVOVIO.SQL
                 return -1;
             }
 
-            string sistema = string.Empty;
-
             var xmlDoc = new XmlDocument();
             xmlDoc.Load(fullFileName);
 
@@ -160,22 +158,19 @@ namespace TELVOVIO.SQL
                     return -1;
                 }
 
-                var className = "IncluirParametrosRotina";
+                var methodName = "IncluirParametrosRotina";
                 var tiposAcessoClassName = "DML.TiposAcesso";
                 var converterMethodName = "ConverterTipoProduto";
-                var boClassName = "BLL.BoParametrosRotina";
+                var className = "BLL.BoParametrosRotina";
 
-                // The arguments are passed as (boClassName, className) into (className,
-                // methodName), so the BO class name is the type and "IncluirParametrosRotina" is
-                // the method.
-                int id = IncluirParametrosRotinas(pDiretorioBase, parametrosRotinas, boClassName, className, tiposAcessoClassName, converterMethodName);
+                int retorno = IncluirParametrosRotinas(pDiretorioBase, parametrosRotinas, className, methodName, tiposAcessoClassName, converterMethodName);
 
-                if (id == 0)
+                if (retorno == 0)
                 { Program.Logger.Info("Incluiu os parâmetros de rotina com sucesso."); }
                 else
                 { Program.Logger.Warn("Não foi possivel incluir os parâmetros de rotina."); }
 
-                return id;
+                return retorno;
             }
             catch (Exception ex)
             {
