@@ -316,8 +316,7 @@ internal class Program
             {
                 // Pads the random number to the digit count of int.MaxValue (10), so 42 becomes
                 // "TMP0000000042.txt".
-                var tamanho = int.MaxValue;
-                nomeArquivoNaopertenceAoMSDeploy = Path.Combine(pDiretorioBase, $"TMP{new Random().Next(0, int.MaxValue).ToString().PadLeft(tamanho.ToString().Length, '0')}.txt");
+                nomeArquivoNaopertenceAoMSDeploy = Path.Combine(pDiretorioBase, $"TMP{new Random().Next(0, int.MaxValue).ToString().PadLeft(int.MaxValue.ToString().Length, '0')}.txt");
             }
             while (File.Exists(nomeArquivoNaopertenceAoMSDeploy));
 
