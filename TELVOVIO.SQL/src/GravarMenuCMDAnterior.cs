@@ -827,7 +827,7 @@ namespace TELVOVIO.SQL
 
                 if (xmlNodeTemp.NodeType == XmlNodeType.Element)
                 {
-                    bool retirarValor = false;
+                    bool isRotinaDisponivel = false;
 
                     if (xmlNodeTemp.Attributes?["roles"] != null)
                     {
@@ -838,7 +838,7 @@ namespace TELVOVIO.SQL
                         // list. Other roles values depend on the node keeping a valid child.
                         if (splitString.Length == 2 && pRotinasDisponiveis.ContainsKey(splitString[1]))
                         {
-                            retirarValor = true;
+                            isRotinaDisponivel = true;
                         }
                     }
 
@@ -848,7 +848,7 @@ namespace TELVOVIO.SQL
                         RemoverRotinasNaoAutorizadas(xmlNodeTemp.ChildNodes, pRotinasDisponiveis, isFuncionalidades);
 
                     // Validar aqui se o no deve ser removido, caso tenha algum filho that is not like "-" retorna true
-                    if (!retirarValor && !VerificarItensValidos(xmlNodeTemp.ChildNodes))
+                    if (!isRotinaDisponivel && !VerificarItensValidos(xmlNodeTemp.ChildNodes))
                     {
                         xmlNodeTemp.ParentNode.RemoveChild(xmlNodeTemp);
                     }
@@ -927,7 +927,7 @@ namespace TELVOVIO.SQL
         static Rotinas ConverterXMLParaRotinas(XmlDocument xmlDoc, string pNomeSistema, bool isFuncionalidades)
         {
             int pContador = 0;
-            var dt = new Rotinas();
+            var rotinas = new Rotinas();
 
             if (isFuncionalidades)
             {
@@ -945,7 +945,7 @@ namespace TELVOVIO.SQL
                         string nivelBase = GenerateNextCode(string.Empty, iBase++, isFuncionalidades);
 
                         IncluiRegistroRotinas(
-                            dt,
+                            rotinas,
                             new object[] {
                                         pNomeSistema,
                                         string.Empty,
@@ -955,7 +955,7 @@ namespace TELVOVIO.SQL
                             }
                         );
 
-                        MontarRotinasRecursivo(no, nivelBase, pNomeSistema, ref dt, ref pContador, isFuncionalidades);
+                        MontarRotinasRecursivo(no, nivelBase, pNomeSistema, ref rotinas, ref pContador, isFuncionalidades);
                     }
                 }
 
@@ -966,7 +966,7 @@ namespace TELVOVIO.SQL
                 string titleBase = ObterDescricaoMenu(pNomeSistema);
 
                 IncluiRegistroRotinas(
-                    dt,
+                    rotinas,
                     new object[] {
                                         pNomeSistema,
                                         string.Empty,
@@ -980,10 +980,10 @@ namespace TELVOVIO.SQL
                 // and that node's children become the first-level entries. A null or empty
                 // available list prunes the root too, and then only the root row is left.
                 if (xmlDoc.DocumentElement?.FirstChild != null)
-                    MontarRotinasRecursivo(xmlDoc.DocumentElement.FirstChild, string.Empty, pNomeSistema, ref dt, ref pContador, isFuncionalidades);
+                    MontarRotinasRecursivo(xmlDoc.DocumentElement.FirstChild, string.Empty, pNomeSistema, ref rotinas, ref pContador, isFuncionalidades);
             }
 
-            return dt;
+            return rotinas;
         }
 
         static void MontarRotinasRecursivo(XmlNode no, string codigoPai, string pNomeSistema, ref Rotinas _rotinas, ref int pContador, bool isFuncionalidades)
