@@ -16,7 +16,7 @@ namespace TELVOVIO.SQL
     /// <summary>
     /// Classe auxiliar para a inclusão das PERMISSOES de ACESSO, quando existir uma aplicação de CONTROLE de ACESSO (WWIS4.MA.WebSite).
     /// </summary>
-    static class GravarMenuCMD
+    static class GravarMenuCMDAnterior
     {
         private static Dictionary<string, string> metodosDisponiveis;
 
