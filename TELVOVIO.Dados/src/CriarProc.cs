@@ -30,7 +30,7 @@ namespace TELVOVIO.Dados
         /// </summary>
         public static XmlDocument Docregras { get; private set; }
 
-        public static string ObterDireatorioConfigSqlUtil(string pDiretorioBase)
+        public static string ObterArquivoConfigSqlUtil(string pDiretorioBase)
         {
             return Path.Combine(Diretorio(pDiretorioBase), ARQUIVO_CONFIG);
         }

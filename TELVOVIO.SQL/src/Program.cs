@@ -279,7 +279,7 @@ internal class Program
 
         // The SQL configuration is only applied when the file exists; otherwise the data layer
         // keeps its default configuration.
-        var arquivoConfigSql = TELVOVIO.Dados.CriarProc.ObterDireatorioConfigSqlUtil(pDiretorioBase);
+        var arquivoConfigSql = TELVOVIO.Dados.CriarProc.ObterArquivoConfigSqlUtil(pDiretorioBase);
 
         Logger.Debug("Config SQL {0}", arquivoConfigSql);
 
